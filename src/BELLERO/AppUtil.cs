@@ -8,7 +8,9 @@ namespace BELLERO
 		/// Relative paths then resolve against the system folder instead of the launch folder.
 		/// </summary>
 		public static void SetSafeCurrentDirectory() {
-			Environment.CurrentDirectory = Environment.SystemDirectory;
+			// Mono has no system directory (SystemDirectory is empty): keep the current one there.
+			if (Environment.SystemDirectory.Length > 0)
+				Environment.CurrentDirectory = Environment.SystemDirectory;
 		}
 	}
 }

@@ -17,7 +17,7 @@ public static class MessageUtil {
 	/// Any message other than WM_KEYDOWN counts as not an immediate key press.
 	/// </summary>
 	public static bool IsImmediateKeyDown(ref Message msg) {
-		if (msg.Msg != (int)Messages.WM_KEYDOWN) {
+		if (msg.Msg != (int)WM.KEYDOWN) {
 			return false;
 		}
 		return IsImmediateKeyDown(msg.LParam);

@@ -17,6 +17,7 @@ namespace BELLERO {
   /// シェルのAPI
   /// </summary>
   public class ShellApi {
+    public const int S_OK = 0;
     public const int MAX_PATH = 260;
     /// <summary>
     /// STRRET is a 4-byte type field followed by a union of at most MAX_PATH bytes: 260 + 4 = 264.
@@ -217,7 +218,7 @@ namespace BELLERO {
     /// <returns></returns>
     [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
     public static extern IntPtr ShellExecute(IntPtr hwnd,
-        string lpOperation, string lpFile, string lpParameters, string lpDirectory, SW nShowCmd);
+        string lpOperation, string lpFile, string lpParameters, string lpDirectory, SHOW nShowCmd);
 
     /// <summary>
     /// ExtractAssociatedIcon

@@ -37,8 +37,15 @@ public static readonly IntPtr HWND_TOP = new IntPtr(0);
 
 public static readonly IntPtr HWND_BOTTOM = new IntPtr(1);
 
+public const int WM_SYSCOMMAND = 0x0112;
+
+/// <summary>
+/// Message ids from WM_APP (0x8000) up are free for the application's own messages.
+/// </summary>
+public const int WM_APP = 0x8000;
+
 [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="GetClientRect", CharSet=System.Runtime.InteropServices.CharSet.Auto, SetLastError=true)]
-public static extern  bool GetClientRect(System.IntPtr hWnd, ref RECT lpRect) ;
+public static extern  bool GetClientRect(System.IntPtr hWnd, ref WinUtil.RECT lpRect) ;
 
 /// Return Type: BOOL->int
 ///hwndCombo: HWND->HWND__*
@@ -248,7 +255,7 @@ public static extern  bool DestroyIcon(System.IntPtr hIcon) ;
 		/// example, right 640 and left 0 give a width of 640.
 		/// </summary>
 		public static bool GetClientRect(IntPtr hWnd, out Rectangle rect) {
-			var r = new RECT();
+			var r = new WinUtil.RECT();
 			var ret = GetClientRect(hWnd, ref r);
 			// The rectangle is filled even when the native call fails, so callers must check the
 			// return value before trusting it.

@@ -74,9 +74,9 @@ namespace BELLERO
         }
 
         [DllImport("user32.dll")]
-        public static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, SetWindowPosFlags uFlags);
+        public static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, SWP uFlags);
 
-        public static bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, Rectangle rect, SetWindowPosFlags uFlags)
+        public static bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, Rectangle rect, SWP uFlags)
         {
             return WinUtil.SetWindowPos(hWnd, hWndInsertAfter, rect.X, rect.Y, rect.Width, rect.Height, uFlags);
         }

@@ -22,7 +22,7 @@ namespace Pellera
 
                 // The history is updated only after the dialog returns OK, so cancelling leaves
                 // the history unchanged.
-                NaviHistory.Get.UpdateNow(cleaning: true);
+                NaviHistory.Get.UpdateNow(fire: true);
 
                 var       ev = new DocChangeEventArgs(DocChangeType.Load);
                 ev.Path      = dlg.FileName;

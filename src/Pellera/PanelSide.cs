@@ -401,7 +401,7 @@ namespace Pellera
             {
                 // Do not include (SFGAO.FILESYSANCESTOR | SFGAO.STREAM),
                 // because zip is not include to SFGAO.STREAM.
-                if (Archive.ArchiverManager.Get.CanOpen(
+                if (BELLERO.Archive.ArchiverManager.Get.CanOpen(
                     shellFolder.GetDisplayNameOf(idl, SHGDN.FORPARSING)))
                 {
                     return SLT_CHECK.FOLDER;
@@ -643,9 +643,9 @@ namespace Pellera
 
             // The base hit test runs first, so only points it already classed as client area are
             // overridden.
-            if (m.Msg == WMessages.WM_NCHITTEST)
+            if (m.Msg == (int)WM.NCHITTEST)
             {
-                if (m.Result.ToInt32() == WMessages.HTCLIENT)
+                if (m.Result.ToInt32() == (int)HT.CLIENT)
                 {
                     // Windows reports the area right of the folder tree, inside the panel's client
                     // area, as the right sizing border. The user can then drag there to change the

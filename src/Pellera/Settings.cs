@@ -14,7 +14,7 @@ using System.IO.Compression;
 namespace Pellera
 {
 	// ページと次のページにおける表示効果の指定効果
-	enum PageEffect
+	public enum PageEffect
 	{
 		/// <summary>
 		/// The values match menu indexes in CreateMenu; order and numbering must stay in step with
@@ -30,6 +30,8 @@ namespace Pellera
 		RippleFade = 7,
 		None = 8,
 		Count,
+		RandomBasic = Wipe,
+		RandomAdvanced = RippleFade,
 	}
 
 	// PageEffect の実装
