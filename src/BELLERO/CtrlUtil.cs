@@ -71,7 +71,7 @@ namespace BELLERO
 		/// </summary>
 		/// <param name="ctrls">調べる対象</param>
 		/// <returns> ctrls の少なくとも 1 つは FOCUS．</returns>
-		public static bool ContainsFocus(Control[] ctrls)
+		public static bool ContainsFocus(this Control[] ctrls)
 		{
 			foreach (Control ctrl in ctrls)
 				if (ctrl.ContainsFocus) return true;
@@ -138,7 +138,7 @@ namespace BELLERO
 			return true;
 		}
 
-		public static bool IsCursorKey(Keys keyData)
+		public static bool IsCursorKey(this Keys keyData)
 		{
 			switch(keyData)
 			{
@@ -150,7 +150,7 @@ namespace BELLERO
 			return false;
 		}
 
-		public static bool IsButtonKey(Keys keyData)
+		public static bool IsButtonKey(this Keys keyData)
 		{
 			switch(keyData)
 			{

@@ -6,7 +6,7 @@ namespace BELLERO
     using System.Windows.Forms;
 
 
-    public class FormUtil
+    public static class FormUtil
     {
         /// <summary>
         /// Anchor presets. Top stretches across the top edge, and Left and Right stretch vertically
@@ -136,7 +136,7 @@ namespace BELLERO
         }
 
 
-        public static void AddInts(ComboBox control, int[] values)
+        public static void AddInts(this ComboBox control, int[] values)
         {
             foreach (int v in values)
             {
@@ -179,7 +179,7 @@ namespace BELLERO
 
 
         // for TextBox
-        public static int ParseInt(Control ctrl, int min, int max)
+        public static int ParseInt(this Control ctrl, int min, int max)
         {
             try
             {

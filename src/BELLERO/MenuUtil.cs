@@ -4,7 +4,7 @@ namespace BELLERO {
 	using System.Reflection;
 	using System.Windows.Forms;
 
-	public class MenuUtil {
+	public static class MenuUtil {
 		/// <summary>
 		/// Climbs OwnerItem links to the outermost menu item and returns its dropdown. It is null
 		/// if that item has none.
@@ -76,7 +76,7 @@ namespace BELLERO {
 			return MenuUtil.AvoidAutoHide(menu.DropDown);
 		}
 
-		public static bool AvoidAutoHide(ToolStripDropDown menu) {
+		public static bool AvoidAutoHide(this ToolStripDropDown menu) {
 			if(menu == null) {
 				return false;
 			}
@@ -152,7 +152,7 @@ namespace BELLERO {
 			}
 		}
 
-		public static void MenuItems_Click(IEnumerable<ToolStripItem> items, EventHandler handler) {
+		public static void MenuItems_Click(this IEnumerable<ToolStripItem> items, EventHandler handler) {
 			foreach(ToolStripItem item in items) {
 				item.Click += handler;
 			}
@@ -168,10 +168,32 @@ namespace BELLERO {
 		}
 
 		/// <summary>
+		/// Checks the items whose Tag equals tag and unchecks the rest.
+		/// </summary>
+		public static void MenuItems_CheckTag<T>(this IList<ToolStripRadioButtonMenuItem> items, T tag) {
+			foreach(ToolStripRadioButtonMenuItem item in items) {
+				item.Checked = Equals(item.Tag, tag);
+			}
+		}
+
+		/// <summary>
+		/// MenuItems_CheckTag over a mixed list, such as one from CreateRadioButtonMenuItemsEx;
+		/// separators and other items are skipped.
+		/// </summary>
+		public static void MenuItems_CheckTagEx<T>(this ToolStripItem[] items, T tag) {
+			foreach(ToolStripItem item in items) {
+				ToolStripRadioButtonMenuItem m = item as ToolStripRadioButtonMenuItem;
+				if(m != null) {
+					m.Checked = Equals(m.Tag, tag);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Sets a non-public MenuStrip property by reflection. If the framework has no such
 		/// property, pi is null and this throws.
 		/// </summary>
-		public static void SetKeyboardActive(MenuStrip menu, bool active) {
+		public static void SetKeyboardActive(this MenuStrip menu, bool active) {
 			Type t = typeof(MenuStrip);
 			PropertyInfo pi = t.GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic);
 			pi.SetValue(menu, active, null);

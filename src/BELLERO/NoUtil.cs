@@ -77,6 +77,11 @@ namespace BELLERO
             return FormatNo(n, nDecimalPlace, bAlwaysDecimal);
         }
 
+        public static string FormatNo(int n)
+        {
+            return FormatNo(n, 0, false);
+        }
+
         public static string FormatNo(int n, int nDecimalPlace, bool bAlwaysDecimal)
         {
             // Example with n = -1205 and 2 places: scale 100, integer -12, fragment 5, output

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using System.Text;
 
 namespace BELLERO {
 	/// <summary>
@@ -56,6 +57,39 @@ namespace BELLERO {
 	}
 
 	/// <summary>
+	/// A shell link (.lnk); the object also implements IPersistFile. The methods the code doesn't
+	/// call only hold their vtable slots.
+	/// </summary>
+	[ComImport, Guid("000214F9-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IShellLinkW {
+		void GetPath([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszFile, int cch, IntPtr pfd, uint fFlags);
+		void GetIDList(out IntPtr ppidl);
+		void SetIDList(IntPtr pidl);
+		void GetDescription(IntPtr pszName, int cch);
+		void SetDescription(IntPtr pszName);
+		void GetWorkingDirectory(IntPtr pszDir, int cch);
+		void SetWorkingDirectory(IntPtr pszDir);
+		void GetArguments([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszArgs, int cch);
+		void SetArguments([MarshalAs(UnmanagedType.LPWStr)] string pszArgs);
+		void GetHotkey(out ushort pwHotkey);
+		void SetHotkey(ushort wHotkey);
+		void GetShowCmd(out int piShowCmd);
+		void SetShowCmd(int iShowCmd);
+		void GetIconLocation(IntPtr pszIconPath, int cch, out int piIcon);
+		void SetIconLocation(IntPtr pszIconPath, int iIcon);
+		void SetRelativePath(IntPtr pszPathRel, uint dwReserved);
+		void Resolve(IntPtr hwnd, uint fFlags);
+		void SetPath([MarshalAs(UnmanagedType.LPWStr)] string pszFile);
+	}
+
+	/// <summary>
+	/// CLSID_ShellLink.
+	/// </summary>
+	[ComImport, Guid("00021401-0000-0000-C000-000000000046")]
+	public class ComShellLink {
+	}
+
+	/// <summary>
 	/// The URL of an Internet shortcut (.url); the object also implements IPersistFile.
 	/// </summary>
 	[ComImport, Guid("CABB0DA0-DA57-11CF-9974-0020AFD79762"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -104,6 +138,28 @@ namespace BELLERO {
 	/// </summary>
 	public enum ASSOCIATIONTYPE : int {
 		FILEEXTENSION = 0,
+	}
+
+	/// <summary>
+	/// Default-program associations (Vista and later); QueryCurrentDefault and QueryAppIsDefaultAll
+	/// only hold their vtable slots.
+	/// </summary>
+	[ComImport, Guid("4E530B0A-E611-4C77-A3AC-9031D022281B"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IApplicationAssociationRegistration {
+		void QueryCurrentDefault(IntPtr pszQuery, ASSOCIATIONTYPE atQueryType, ASSOCIATIONLEVEL alQueryLevel, out IntPtr ppszAssociation);
+		void QueryAppIsDefault([MarshalAs(UnmanagedType.LPWStr)] string pszQuery, ASSOCIATIONTYPE atQueryType,
+			ASSOCIATIONLEVEL alQueryLevel, [MarshalAs(UnmanagedType.LPWStr)] string pszAppRegistryName,
+			[MarshalAs(UnmanagedType.Bool)] out bool pfDefault);
+		void QueryAppIsDefaultAll(ASSOCIATIONLEVEL alQueryLevel, IntPtr pszAppRegistryName, out int pfDefault);
+		void SetAppAsDefault([MarshalAs(UnmanagedType.LPWStr)] string pszAppRegistryName,
+			[MarshalAs(UnmanagedType.LPWStr)] string pszSet, ASSOCIATIONTYPE atSetType);
+	}
+
+	/// <summary>
+	/// CLSID_ApplicationAssociationRegistration.
+	/// </summary>
+	[ComImport, Guid("591209C7-767B-42B2-9FBA-44EE4615F2C7")]
+	public class ComApplicationAssociationRegistration {
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 namespace BELLERO {
-    public class SizeUtil {
+    public static class SizeUtil {
         public static bool AlmostEquals(Size x, Size y, int threshold) {
             return (Math.Abs(x.Width - y.Width) <= threshold && Math.Abs(x.Height - y.Height) <= threshold);
         }
@@ -84,7 +84,7 @@ namespace BELLERO {
         public static Size Mul(Size size, float rate) {
             return new Size((int)(rate * size.Width), (int)(rate * size.Height));
         }
-        public static Size Mul(Size size, double rate) {
+        public static Size Mul(this Size size, double rate) {
             return new Size((int)(rate * size.Width), (int)(rate * size.Height));
         }
         public static Rectangle Mul(Rectangle rect, double rate) {
@@ -149,7 +149,7 @@ namespace BELLERO {
         /// The smaller ratio keeps the whole content visible; for example window 800x600 and
         /// content 400x400 gives 1.5.
         /// </summary>
-        public static double FitRate(Size window, Size content) {
+        public static double FitRate(this Size window, Size content) {
             // 横幅 window.Width/content.Width
             // 縦幅 window.Height/content.Height
             double ratioW = (double)window.Width / (double)content.Width;
@@ -242,7 +242,7 @@ namespace BELLERO {
         /// <summary>
         /// The result can stick out of rect on either side when src is larger.
         /// </summary>
-        public static Rectangle CenteringRect(Rectangle rect, Size src) {
+        public static Rectangle CenteringRect(this Rectangle rect, Size src) {
             return new Rectangle(Centering(rect, src), src);
         }
 

@@ -130,6 +130,14 @@ namespace BELLERO
 		}
 
 		/// <summary>
+		/// Disposes the value, if any, and leaves the default (null) in its place.
+		/// </summary>
+		public static void DisposeSet<T>( ref T value ) where T : System.IDisposable
+		{
+			DisposeSet( ref value, default( T ) );
+		}
+
+		/// <summary>
 		/// Bounds for for (i = begin; i != end; i += inc). A count of 3 reversed gives 2, 1, 0, and
 		/// a count of 0 gives no iterations either way.
 		/// </summary>

@@ -7,7 +7,7 @@ using BELLERO;
 
 namespace Pellera
 {
-    public class Settings : BaseSettings, IPeriodSetting
+    public class Settings : BaseSettings, IPeriodSetting, WindowSetting
     {
         public bool IsMaximized = false;
         public bool IsFullscreen = false;
@@ -350,6 +350,10 @@ namespace Pellera
         public string M1 { get { return Magic1; } set { Magic1 = value; } }
         public string M2 { get { return Magic2; } set { Magic2 = value; } }
         public string M3 { get { return Magic3; } set { Magic3 = value; } }
+
+        bool WindowSetting.IsFullscreen { get { return IsFullscreen; } set { IsFullscreen = value; } }
+        bool WindowSetting.IsMaximized { get { return IsMaximized; } set { IsMaximized = value; } }
+        Rectangle WindowSetting.NormalBounds { get { return NormalBounds; } set { NormalBounds = value; } }
 
         /// <summary>
         /// Builds a fresh instance and copies values into it; because SusieIns and SusieAms are

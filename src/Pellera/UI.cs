@@ -69,7 +69,7 @@ namespace Pellera
 			return periods.CreateRadioMenuItems();
 		}
 
-		// Files, folders and archives in the image and zip types, for the open dialog.
+		// The image types and zip archives, for the open dialog.
 		public static FileTypeManager FileTypeManager
 		{
 			get {

@@ -143,9 +143,6 @@ namespace Pellera {
 		/// the named rates.
 		/// </summary>
 		public void ZoomInOutDelta(int delta, Point? pt) {
-			if (layout.Param.Rate == 0) {
-				rateRows = layout.Param.Rows;
-			}
 			Queue(CreateZoom(delta, pt));
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -61,13 +62,14 @@ namespace Pellera {
 		const int CursorIdleMs = 3000;
 
 		public ViewMain() {
-			SetStyle(ControlStyles.Opaque | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.Selectable, true);
+			SetStyle(ControlStyles.Opaque | ControlStyles.AllPaintingInWmPaint, true);
 			AllowDrop = true;
 			timer = new ViewMainTimer(this);
 			timer.Tick += timer_Tick;
 			cmdKey = new ViewMainCmdKey(this);
 			viewDrop = new ViewMainDrop(this);
 			touchCtrler = new ViewMainTouchCtrler(this);
+			CreateDragStates();
 			vScrollBar.Dock = DockStyle.Right;
 			vScrollBar.Scroll += vScrollBar_Scroll;
 			Controls.Add(vScrollBar);
@@ -104,6 +106,10 @@ namespace Pellera {
 			menuPanel = new PanelMenu();
 			sidePanel = new PanelSide();
 			playPanel = new PanelPlay();
+			menuAutoHide = CreateAutoHide(menuPanel, Side.Top, menuPanel.AutoHide_Hide);
+			menuAutoHide.ForceShow = menuPanel.AutoHide_ForceShow;
+			sideAutoHide = CreateAutoHide(sidePanel, Side.Left, sidePanel.AutoHide_Hide);
+			playAutoHide = CreateAutoHide(playPanel, Side.Bottom, playPanel.AutoHide_Hide);
 			main.Controls.AddRange(new Control[] { menuPanel, sidePanel, playPanel });
 			menuPanel.SetMain(main);
 			playPanel.SetMain(main);
@@ -130,16 +136,7 @@ namespace Pellera {
 			playPanel.Track.Scroll += (s, e) => Queue(new ActionPageTo(true, layout.IndexFromPagePos(e.NewValue), null));
 			main.FullscreenManager.IsFullscreenChanged += playPanel.IsFullscreenChanged;
 
-			menuAutoHide = CreateAutoHide(menuPanel, Side.Top, menuPanel.AutoHide_Hide);
-			menuAutoHide.ForceShow = menuPanel.AutoHide_ForceShow;
-			sideAutoHide = CreateAutoHide(sidePanel, Side.Left, sidePanel.AutoHide_Hide);
-			playAutoHide = CreateAutoHide(playPanel, Side.Bottom, playPanel.AutoHide_Hide);
 			touchCtrler.SetPanels(menuPanel, playPanel, sidePanel, vScrollBar);
-			SimpleDragState dragState = new SimpleDragState(MouseButtons.Left);
-			dragState.DragStart += (s, e) => panPoint = e.Location;
-			dragState.DragMove += (s, e) => Pan(e.Location);
-			dragState.MouseClick += (s, e) => LeftClick(e.Location);
-			touchCtrler.SetDragState(this.dragState = dragState);
 
 			autoHideCursor = new AutoHideCursor(this, CursorIdleMs);
 			autoHideCursor.ForceShow = sender => closing || !main.FullscreenManager.IsFullscreen;
@@ -212,10 +209,10 @@ namespace Pellera {
 				ApplyLayoutSetting(e.LayoutSetting);
 			} else if (!e.IsUpdateLike && !Settings.Get.MaintainSearchSetting && !string.IsNullOrEmpty(searchSetting.Text)) {
 				SetSearch(new SearchSetting("", searchSetting.Option));
+				SearchSettingChanged?.Invoke(this, EventArgs.Empty);
 			}
 			Target anchor = layout.Frames.Length > 0 ? layout.Frames[0].Target : null;
 			TargetList old = UpdateTargets();
-			TargetSweeper.ReleaseAll(old);
 
 			int index = 0;
 			bool asFirst = false;
@@ -230,8 +227,8 @@ namespace Pellera {
 			if (!e.IsUpdateLike) {
 				activeTarget = targets.Contains(shown) ? shown : (targets.Contains(from) ? from : null);
 			}
-			if (e.LayoutSetting == null && IsAutoRatio(frameRatioType)) {
-				layout.Param.Ratio = targets.CalcRatio(frameRatioType, customFrameRatio);
+			if (layout.Param.Rate == 0 && (frameRatioType == FrameRatioType.Mean || frameRatioType == FrameRatioType.Median)) {
+				layout.Param = ActionRatio.CalcNewParam(layout.Param, targets.CalcRatio(frameRatioType, customFrameRatio));
 			}
 			Relayout(layout.Param, index, asFirst);
 			if (layoutRenderer.FolderInfoRenderer != null) {
@@ -259,13 +256,10 @@ namespace Pellera {
 			return (index >= 0 && index < list.Count) ? list[index] : null;
 		}
 
-		static bool IsAutoRatio(FrameRatioType type) {
-			return type == FrameRatioType.Auto || type == FrameRatioType.Mean || type == FrameRatioType.Median;
-		}
-
 		/// <summary>
 		/// Rebuilds the shown list from the document: the search, then every file-name filter in
-		/// use, then the sort. The selection follows. Returns the previous contents.
+		/// use, then the sort. The selection follows, and targets no longer shown free their
+		/// images. Returns the previous contents.
 		/// </summary>
 		TargetList UpdateTargets() {
 			TargetList list = new TargetList();
@@ -286,6 +280,10 @@ namespace Pellera {
 			if (!targets.Contains(activeTarget)) {
 				activeTarget = null;
 			}
+			HashSet<Target> shown = new HashSet<Target>(targets);
+			TargetList gone = new TargetList();
+			gone.AddRange(old.FindAll(t => !shown.Contains(t)));
+			TargetSweeper.ReleaseAll(gone);
 			return old;
 		}
 
@@ -331,7 +329,10 @@ namespace Pellera {
 				sidePanel.RestoreSettings(s);
 				main.PerformLayout();
 			}
-			CreateRenderers();
+			Exception err = CreateRenderers();
+			if (err != null) {
+				new FormError().ShowDialog(this, "", err);
+			}
 		}
 
 		public void RestoreLayoutSettings(Settings s) {
@@ -375,21 +376,20 @@ namespace Pellera {
 		}
 
 		/// <summary>
-		/// Takes the settings into the state and the layout parameters; the caller lays out.
+		/// Takes the settings into the state and the layout parameters and tells every listener;
+		/// the caller lays out.
 		/// </summary>
 		void ApplyLayoutSetting(ViewMainLayoutSetting ls) {
-			if (sortType != ls.SortType) {
-				sortType = ls.SortType;
-				SortTypeChanged?.Invoke(this, EventArgs.Empty);
-			}
+			sortType = ls.SortType;
 			SetSearch(ls.SearchSetting);
+			frameRatioType = ls.FrameRatioType;
 			customFrameRatio = ls.CustomFrameRatio;
 			zoomingRows = ls.ZoomingRows;
 			rateRows = ls.RateRows;
-			SetFrameRatioTypeValue(ls.FrameRatioType);
-			LayoutParam old = layout.Param;
 			layout.Param = MakeParam(ls.Rows, ls.FrameRatio, ls.RateType, ls.Rate, ls.FixedX, ls.FixedY, ls.OpenMode);
-			RaiseParamChanged(old, layout.Param);
+			foreach (EventHandler changed in new EventHandler[] { SortTypeChanged, SearchSettingChanged, FrameRatioTypeChanged, RowsChanged, RateChanged, OpenModeChanged }) {
+				changed?.Invoke(this, EventArgs.Empty);
+			}
 		}
 
 		LayoutParam MakeParam(int rows, double ratio, RateType rateType, double rate, double fixedX, double fixedY, OpenMode openMode) {
@@ -450,10 +450,14 @@ namespace Pellera {
 			set {
 				if (SetSearch(value)) {
 					Refilter();
+					SearchSettingChanged?.Invoke(this, EventArgs.Empty);
 				}
 			}
 		}
 
+		/// <summary>
+		/// Returns true when the filter changed.
+		/// </summary>
 		bool SetSearch(SearchSetting value) {
 			Regex regex = null;
 			try {
@@ -469,9 +473,6 @@ namespace Pellera {
 			searchSetting = value;
 			searchRegex = regex;
 			searchErr = null;
-			if (changed) {
-				SearchSettingChanged?.Invoke(this, EventArgs.Empty);
-			}
 			return changed;
 		}
 
@@ -484,7 +485,6 @@ namespace Pellera {
 		public PageEffect PageEffect {
 			get { return pageEffect; }
 			set {
-				if (pageEffect == value) { return; }
 				pageEffect = value;
 				if (playPanel != null) {
 					playPanel.PageEffect = value;
@@ -507,7 +507,6 @@ namespace Pellera {
 		public bool Loop {
 			get { return loop; }
 			set {
-				if (loop == value) { return; }
 				loop = value;
 				if (playPanel != null) {
 					playPanel.Loop = value;
@@ -519,7 +518,6 @@ namespace Pellera {
 		public bool AutoSkip {
 			get { return autoSkip; }
 			set {
-				if (autoSkip == value) { return; }
 				autoSkip = value;
 				if (playPanel != null) {
 					playPanel.AutoSkip = value;
@@ -627,7 +625,9 @@ namespace Pellera {
 			}
 			if (bandStart != null) {
 				borderScroller.Process(tick, ClientRectangle, Settings.Get.DragScrollWidth, bandStart.Value.Y, pt.Y);
-				UpdateRubberBand(pt);
+				if (invalidate) {
+					UpdateRubberBand(pt);
+				}
 			}
 			if (invalidate || (layoutRenderer.EtcRenderer != null && layoutRenderer.EtcRenderer.IsDirty)) {
 				Invalidate();

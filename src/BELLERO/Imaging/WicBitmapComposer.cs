@@ -17,7 +17,7 @@ namespace BELLERO.Imaging
             System.Windows.Media.Imaging.TransformedBitmap tb = null;
             try
             {
-                bsrc = WicUtil.SourceFromBitmap(bitmap, out ld);
+                bsrc = WicUtil.SourceFromBitmap(bitmap, ref ld);
                 
                 tb = new System.Windows.Media.Imaging.TransformedBitmap();
                 tb.BeginInit();

@@ -1,0 +1,3 @@
+namespace BELLERO {
+	public delegate void HandleEventHandler(object sender, HandleEventArgs e);
+}
