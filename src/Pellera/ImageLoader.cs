@@ -10,7 +10,6 @@ using BELLERO.Archive;
 using BELLERO.Ijg;
 using BELLERO.Imaging;
 using BELLERO.Spi;
-using Color = System.Drawing.Color;
 using Size = System.Drawing.Size;
 
 // PanelMenu.cs and Target.cs import these namespaces; the loader itself sits in Pellera beside
@@ -104,8 +103,8 @@ namespace Pellera {
 		}
 
 		/// <summary>
-		/// Apart from Terminate, so that a host without WPF imaging never compiles a call into
-		/// the decoder.
+		/// Kept out of Terminate: a call into the decoder loads the WPF imaging types, which only
+		/// a load that got as far as a decoder needs.
 		/// </summary>
 		protected void TerminateDecoder() {
 			decoder.Terminate();
