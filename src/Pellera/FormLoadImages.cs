@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using BELLERO;
+using BELLERO.ImageLoaderNS;
 
 using Microsoft.Xna.Framework.Graphics;
 

@@ -12,14 +12,9 @@ using BELLERO.Imaging;
 using BELLERO.Spi;
 using Size = System.Drawing.Size;
 
-// PanelMenu.cs and Target.cs import these namespaces; the loader itself sits in Pellera beside
-// Target, whose files otherwise only import BELLERO.
 namespace BELLERO.ImageLoaderNS {
-}
-namespace BELLERO.TextureW {
-}
+	using Pellera;
 
-namespace Pellera {
 	[Flags]
 	enum ImageLoaderOption {
 		LoadInfo = 1,			// the caller takes Info, the target has none yet
@@ -217,7 +212,7 @@ namespace Pellera {
 
 			fileCount = first.FileCount;
 			if (String.IsNullOrEmpty(first.FirstFilename)) {
-				throw new Exception(Properties.Resources.StringErrNoImageFolder);
+				throw new Exception(Pellera.Properties.Resources.StringErrNoImageFolder);
 			}
 			imagePath = first.FirstFilename;
 			if (isDir) {
@@ -229,7 +224,7 @@ namespace Pellera {
 				entry = archiver.FindEntry(first.FirstFilename);
 			}
 			if (entry == null) {
-				throw new Exception(String.Format(Properties.Resources.StringErrorArchiveEntryNotFound, first.FirstFilename));
+				throw new Exception(String.Format(Pellera.Properties.Resources.StringErrorArchiveEntryNotFound, first.FirstFilename));
 			}
 		}
 
@@ -276,7 +271,7 @@ namespace Pellera {
 			}
 			using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)) {
 				if (fs.Length > int.MaxValue) {
-					throw new Exception(Properties.Resources.StringErrImageFileTooHuge);
+					throw new Exception(Pellera.Properties.Resources.StringErrImageFileTooHuge);
 				}
 				MemoryStream ms = new MemoryStream((int)fs.Length);
 				fs.CopyTo(ms);
@@ -305,7 +300,7 @@ namespace Pellera {
 					PasswordManager.Get.Request(entry.Path);
 					password = PasswordManager.Get.GetPassword(entry.Path);
 					if (password == null) {
-						throw new ArchiveWrongPasswordException(Properties.Resources.StringWrongPassword);
+						throw new ArchiveWrongPasswordException(Pellera.Properties.Resources.StringWrongPassword);
 					}
 				}
 			}
@@ -333,7 +328,7 @@ namespace Pellera {
 				} catch {
 				}
 				if (spi == null) {
-					throw new NotSupportedException(Properties.Resources.StringErrNotSupported, e);
+					throw new NotSupportedException(Pellera.Properties.Resources.StringErrNotSupported, e);
 				}
 				return spi;
 			}

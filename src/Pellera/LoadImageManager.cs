@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using BELLERO;
 
+using BELLERO.ImageLoaderNS;
+
 namespace Pellera {
 	/// <summary>
 	/// What a loader queued by LoadImageManager is for; ViewMainWorkerPool reads it back from

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BELLERO;
 using BELLERO.Archive;
 using Pellera.Properties;
-using BELLERO.Shell;
 namespace Pellera {
 class SortCommand : Command {
     public SortCommand(Control parent) : base(parent) { }

@@ -6,7 +6,7 @@ using BELLERO.Imaging;
 using System.IO;
 using System.Drawing;
 using BELLERO.Archive;
-using BELLERO.TextureW;
+using BELLERO.ImageLoaderNS;
 
 namespace Pellera {
 	/// <summary>

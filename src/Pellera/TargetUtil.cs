@@ -1,7 +1,6 @@
 using System.Text.RegularExpressions;
 using BELLERO;
 using BELLERO.Archive;
-using BELLERO.Shell;
 namespace Pellera {
 static class TargetUtil {
     /// <summary>

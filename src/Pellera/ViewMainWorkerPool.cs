@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using BELLERO;
+using BELLERO.ImageLoaderNS;
 
 class ViewMainWorkerPool : WorkerPool<ITask> {
 	public System.Drawing.Font Font;

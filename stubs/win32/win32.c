@@ -1255,7 +1255,8 @@ EXPORT int GetCurrentThreadId(void) { return (int)syscall(SYS_gettid); }
 
 /* ---- nothing done ------------------------------------------------------------------------- */
 
-#define NOTHING(ret, name, ...) EXPORT ret name(__VA_ARGS__) { return 0; }
+/* Returns 0 with the last error ERROR_CALL_NOT_IMPLEMENTED. */
+#define NOTHING(ret, name, ...) EXPORT ret name(__VA_ARGS__) { errno = 120; return 0; }
 
 /* kernel32 (modules are Windows DLLs, which can't be loaded here) */
 EXPORT void *LoadLibrary(const char *name) { errno = ERROR_MOD_NOT_FOUND; return NULL; }
@@ -1283,6 +1284,8 @@ NOTHING(BOOL, ReleaseCapture, void)
 NOTHING(void *, GetActiveWindow, void)
 NOTHING(void *, GetParent, void *hwnd)
 NOTHING(BOOL, OpenClipboard, void *hwnd)
+NOTHING(BOOL, AddClipboardFormatListener, void *hwnd)
+NOTHING(BOOL, RemoveClipboardFormatListener, void *hwnd)
 NOTHING(BOOL, CloseClipboard, void)
 NOTHING(void *, GetClipboardOwner, void)
 NOTHING(UINT, RegisterClipboardFormat, const WCHAR *format)

@@ -6,6 +6,7 @@ using System.Linq;
 using BELLERO;
 using BELLERO.Archive;
 using BELLERO.Imaging;
+using BELLERO.ImageLoaderNS;
 using Xunit;
 
 namespace Pellera.Tests
