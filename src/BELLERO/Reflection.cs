@@ -35,8 +35,9 @@ namespace BELLERO {
 
   public class PathTraitsWindows : PathTraits {
     /// <summary>
-    /// Backslash separator; the meaning of the true flag is defined by PathTraits.
+    /// The platform's separator: a backslash on Windows, and '/' where Mono on Linux gives its
+    /// paths with it; the meaning of the true flag is defined by PathTraits.
     /// </summary>
-    public PathTraitsWindows() : base('\\', true) { }
+    public PathTraitsWindows() : base(System.IO.Path.DirectorySeparatorChar, true) { }
   }
 }

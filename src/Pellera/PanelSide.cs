@@ -44,12 +44,14 @@ namespace Pellera
 
             tabControl.BtnImage = Pellera.Properties.Resources.BtnGrayPin;
 
+            // The pages are added before the handlers: Mono's TabControl selects the first page
+            // added and raises Deselected for no page, where the handlers expect a tree.
+            tabControl.Controls.Add(this.tabPageFolder);
+            tabControl.Controls.Add(this.tabPageFavorite);
             tabControl.Selected += new System.Windows.Forms.TabControlEventHandler(tabControl_Selected);
             tabControl.Deselected += new System.Windows.Forms.TabControlEventHandler(tabControl_Deselected);
             tabControl.Click += new EventHandler(tabControl_Click);
             tabControl.BtnPush += new MouseEventHandler(tabControl_BtnPush);
-            tabControl.Controls.Add(this.tabPageFolder);
-            tabControl.Controls.Add(this.tabPageFavorite);
 
             // tabPageFolder
             this.tabPageFolder.Name = "tabPageFolder";
