@@ -61,7 +61,10 @@ namespace Pellera
 
             if (watcher != null)
             {
-                watcher.EnableRaisingEvents = false;
+                // Disposing stops the watcher as turning it off does, and may come after the
+                // watcher's own finalizer (at exit ~DocMain calls Stop), where Mono's
+                // EnableRaisingEvents setter, unlike .NET Framework's, throws ObjectDisposedException.
+                watcher.Dispose();
                 watcher = null;
             }
         }

@@ -46,11 +46,11 @@ namespace Pellera
 			layout.Frames = new Frame[count];
 
 			// Columns run from the right when filling backwards, or when reading from the right;
-			// both together cancel out.
-			if (reverse)
+			// both together cancel out. A view with no cells (Cols 0) lays out nothing.
+			if (param.Cols > 0 && reverse)
 				CalcLayoutImpl(ref layout, targets, begin, end, -1, count - 1, -1,
 					y + rowStep * (param.Rows - 1), -rowStep, !param.FromRight, setParam);
-			else
+			else if (param.Cols > 0)
 				CalcLayoutImpl(ref layout, targets, begin, end, 1, 0, 1,
 					y, rowStep, param.FromRight, setParam);
 

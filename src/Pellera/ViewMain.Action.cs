@@ -67,10 +67,13 @@ namespace Pellera {
 		}
 
 		/// <summary>
-		/// Lays out at once: index is the first target, or with asFirst false a target to bring
-		/// into view.
+		/// Lays out at once at the view's size: index is the first target, or with asFirst false a
+		/// target to bring into view.
 		/// </summary>
 		void Relayout(LayoutParam p, int index, bool asFirst) {
+			Size size = ClientSize;
+			p.CalcLayoutParams(size.Width, size.Height, p.Rows, Settings.Get.GetMargin(p.Rate, p.Rows), p.Ratio,
+				p.RateType, p.Rate, p.FixedX, p.FixedY, p.FixedPoint, p.IsOpen, p.FromRight);
 			int first = Math.Max(index, 0);
 			if (!asFirst && p.Cols > 0) {
 				first = p.CalcEnsureVisibleIndex(first, 0);

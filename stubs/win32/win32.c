@@ -7,10 +7,10 @@
  * start and the jobs need: item ID lists (one SHITEMID per path component, the namespace root is
  * "/"), the IL* and SH* path calls, a COM IShellFolder/IEnumIDList that Mono calls through its
  * vtable, SHFileOperation, StrCmpLogicalW, the local/global memory calls, a blank icon for
- * ExtractAssociatedIcon (on Mono an icon handle is a libgdiplus image) and PostMessage into Mono's
- * WinForms queue through the embedding API of the mono process. Every other called function
- * gives Windows' "nothing done" answer (FALSE, NULL, 0, or E_NOTIMPL), so the program's own error
- * paths report it. Strings: LPWSTR is UTF-16; Mono passes ANSI strings as UTF-8. Memory the
+ * ExtractAssociatedIcon (on Mono an icon handle is a libgdiplus image), PostMessage into Mono's
+ * WinForms queue through the embedding API of the mono process, and the multimedia timer (a thread
+ * per timer). Every other called function gives Windows' "nothing done" answer (FALSE, NULL, 0,
+ * or E_NOTIMPL), so the program's own error paths report it. Strings: LPWSTR is UTF-16; Mono passes ANSI strings as UTF-8. Memory the
  * program frees with Marshal.FreeCoTaskMem (ID lists, STRRET strings) comes from malloc, as
  * Mono's CoTaskMem does. Calls that set the last error set errno to the Win32 code, which is
  * what Mono reads for Marshal.GetLastWin32Error.
@@ -21,6 +21,7 @@
 #include <errno.h>
 #include <fcntl.h>
 #include <ftw.h>
+#include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -464,11 +465,15 @@ EXPORT IDL *ILCreateFromPathW(const WCHAR *path)
 	return p;
 }
 
+static char *special_path(int csidl);
+
 EXPORT BOOL SHGetPathFromIDList(const IDL *pidl, WCHAR *buf)
 {
 	if (!pidl || !buf)
 		return 0;
-	char *path = idl_path("/", pidl);
+	/* The empty list is the desktop, whose path is the user's Desktop folder as on Windows; "/"
+	   would have the program watch the whole file system with all its subfolders. */
+	char *path = item_cb(pidl) ? idl_path("/", pidl) : special_path(0);
 	BOOL ok = put_utf16(path, buf, 260);
 	free(path);
 	return ok;
@@ -1325,7 +1330,95 @@ EXPORT void *CreateDIBSection(void *hdc, const void *info, UINT usage, void **bi
 	return NULL;
 }
 
-/* winmm: no multimedia timer (TIMERR_NOCANDO; a timer id of 0 is a failure) */
-EXPORT UINT timeGetDevCaps(void *caps, UINT size) { return 97; }
-NOTHING(UINT, timeSetEvent, UINT delay, UINT resolution, void *proc, uintptr_t user, UINT type)
-EXPORT UINT timeKillEvent(UINT id) { return 97; }
+/* ---- winmm: the multimedia timer ---------------------------------------------------------- */
+
+/* Each timer is a thread that sleeps to its next deadline and calls the callback (Mono attaches
+   the thread when it enters the managed delegate). timeKillEvent only marks the timer dead and the
+   thread ends at its next wake-up: it doesn't wait for a callback in progress, which may itself be
+   waiting on the thread that kills the timer. */
+typedef void (*TimeProc)(UINT id, UINT msg, uintptr_t user, uintptr_t dw1, uintptr_t dw2);
+typedef struct Timer { struct Timer *next; UINT id, delay, periodic; volatile int alive; TimeProc proc; uintptr_t user; } Timer;
+static Timer *timers;
+static UINT last_timer;
+static pthread_mutex_t timers_lock = PTHREAD_MUTEX_INITIALIZER;
+
+EXPORT UINT timeGetDevCaps(UINT *caps, UINT size)
+{
+	if (!caps || size < 2 * sizeof(UINT))
+		return 11; /* MMSYSERR_INVALPARAM */
+	caps[0] = 1; /* wPeriodMin, ms */
+	caps[1] = 1000000; /* wPeriodMax */
+	return 0;
+}
+
+static void *timer_run(void *arg)
+{
+	Timer *t = arg, **p;
+	struct timespec at, now;
+	clock_gettime(CLOCK_MONOTONIC, &at);
+	while (t->alive) {
+		at.tv_nsec += (long)(t->delay % 1000) * 1000000;
+		at.tv_sec += t->delay / 1000 + at.tv_nsec / 1000000000;
+		at.tv_nsec %= 1000000000;
+		clock_gettime(CLOCK_MONOTONIC, &now);
+		if (at.tv_sec < now.tv_sec || (at.tv_sec == now.tv_sec && at.tv_nsec < now.tv_nsec))
+			at = now; /* a late tick isn't made up with a burst */
+		while (clock_nanosleep(CLOCK_MONOTONIC, TIMER_ABSTIME, &at, NULL) == EINTR)
+			;
+		if (!t->alive)
+			break;
+		t->proc(t->id, 0, t->user, 0, 0);
+		if (!t->periodic)
+			break;
+	}
+	pthread_mutex_lock(&timers_lock);
+	for (p = &timers; *p != t; p = &(*p)->next)
+		;
+	*p = t->next;
+	pthread_mutex_unlock(&timers_lock);
+	free(t);
+	return NULL;
+}
+
+/* fuEvent: TIME_PERIODIC is bit 0; the callback kinds other than a function aren't asked for. */
+EXPORT UINT timeSetEvent(UINT delay, UINT resolution, TimeProc proc, uintptr_t user, UINT type)
+{
+	Timer *t = calloc(1, sizeof *t);
+	pthread_t thread;
+	pthread_attr_t attr;
+	UINT id;
+	int err;
+	if (!t || !proc || delay == 0) {
+		free(t);
+		return 0;
+	}
+	t->delay = delay, t->periodic = type & 1, t->alive = 1, t->proc = proc, t->user = user;
+	pthread_mutex_lock(&timers_lock);
+	if (++last_timer == 0)
+		++last_timer;
+	t->id = id = last_timer;
+	t->next = timers;
+	timers = t;
+	pthread_attr_init(&attr);
+	pthread_attr_setdetachstate(&attr, PTHREAD_CREATE_DETACHED);
+	err = pthread_create(&thread, &attr, timer_run, t);
+	pthread_attr_destroy(&attr);
+	if (err) {
+		timers = t->next;
+		free(t);
+	}
+	pthread_mutex_unlock(&timers_lock);
+	return err ? 0 : id;
+}
+
+EXPORT UINT timeKillEvent(UINT id)
+{
+	Timer *t;
+	pthread_mutex_lock(&timers_lock);
+	for (t = timers; t && (t->id != id || !t->alive); t = t->next)
+		;
+	if (t)
+		t->alive = 0;
+	pthread_mutex_unlock(&timers_lock);
+	return t ? 0 : 11; /* MMSYSERR_INVALPARAM */
+}

@@ -90,7 +90,7 @@ namespace Pellera.Tests
             }
 
             string entryPath;
-            Assert.Equal(zipPath, ShellLinkEx.SplitEntry(zipPath + @"\sub\c.png", out entryPath));
+            Assert.Equal(zipPath, ShellLinkEx.SplitEntry(Path.Combine(zipPath, "sub", "c.png"), out entryPath));
             Assert.Equal("sub/c.png", entryPath);
             using (var archiver = new ArchiverZip())
             {
