@@ -14,7 +14,7 @@ namespace Pellera.Tests
         static readonly string[] Names = {
             "BELLERO.FormBookmark", "BELLERO.FormError", "BELLERO.FormQuery", "BELLERO.FormRegist",
             "BELLERO.FormRegistered", "Pellera.FormAbout", "Pellera.FormCreateFolder", "Pellera.FormLoadImages",
-            "Pellera.FormMain", "Pellera.FormMosaic", "Pellera.FormPassword", "Pellera.FormSelectFolder",
+            "Pellera.FormMosaic", "Pellera.FormPassword", "Pellera.FormSelectFolder",
             "Pellera.FormSettings", "Pellera.FormSpotlight", "Pellera.FormUnsharp", "Pellera.FormWipe",
             "Pellera.PanelMenu", "Pellera.PanelPlay", "Pellera.PanelSide",
         };
@@ -22,9 +22,14 @@ namespace Pellera.Tests
         [Fact]
         public void EveryControlIsLabelledAndInsideItsParent()
         {
-            // Only the forms that are in the build can be opened.
+            // The main form is made first, as the program makes it: the dialogs read its view.
+            // Its own .resx holds only its context menus, which are checked for their texts.
+            var main = new FormMain();
+            foreach (var name in new[] { "contextMenuStripImage", "contextMenuStripSpace" })
+                foreach (ToolStripItem item in ((ContextMenuStrip)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Items)
+                    Assert.True(item is ToolStripSeparator || item.Text.Length > 0, $"FormMain: {item.Name} has no text");
             var program = Assembly.Load("Pellera");
-            foreach (var type in Names.Select(n => program.GetType(n)).Where(t => t != null)) {
+            foreach (var type in Names.Select(n => program.GetType(n, true))) {
                 var ctor = type.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
                     .OrderBy(c => c.GetParameters().Length).First();
                 var control = (Control)ctor.Invoke(new object[ctor.GetParameters().Length]);
@@ -38,6 +43,7 @@ namespace Pellera.Tests
                     form.Dispose();
                 }
             }
+            main.Dispose();
         }
 
         static void Check(Control parent, string form)

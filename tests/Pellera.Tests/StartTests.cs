@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BELLERO;
+using Xunit;
+
+namespace Pellera.Tests
+{
+    public class StartTests
+    {
+        /// <summary>
+        /// Program.Main on its own STA thread, as the program starts, up to the shown main window
+        /// with its first folder loaded; then File > Exit, which saves the settings and ends Main.
+        /// The test host's command line is more than one path, so the program reports it (and the
+        /// path it can't parse) in error dialogs before it opens its fallback folder: those are
+        /// closed like a user would.
+        /// </summary>
+        [Fact]
+        public void StartShowsTheMainWindowAndExitSavesTheSettingsAndEndsMain()
+        {
+            var main = typeof(FormMain).Assembly.GetType("Pellera.Program")
+                .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            var earlier = FormMain.Get;
+            var errors = new List<string>();
+            string settings = null;
+            DateTime started = DateTime.UtcNow;
+            var thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+
+            for (int i = 0; i < 300 && settings == null && thread.IsAlive; i++) {
+                Thread.Sleep(200);
+                var form = FormMain.Get;
+                if (form == earlier || form == null || !form.IsHandleCreated) continue;
+                form.Invoke((MethodInvoker)delegate {
+                    foreach (var error in Application.OpenForms.OfType<FormError>().ToArray()) {
+                        errors.Add(error.Str + " " + error.Err?.Message);
+                        error.Close();
+                    }
+                    if (form.Visible && DocMain.Get.FolderPath != null) {
+                        settings = Settings.Get._Path;
+                        form.Exit_Click(null, EventArgs.Empty);
+                    }
+                });
+            }
+
+            Assert.True(settings != null, "no shown main window with a loaded folder; errors: " + string.Join(" | ", errors));
+            Assert.True(thread.Join(30000), "Main did not end after File > Exit");
+            Assert.True(File.GetLastWriteTimeUtc(settings) >= started.AddSeconds(-1), settings + " was not saved");
+        }
+    }
+}
