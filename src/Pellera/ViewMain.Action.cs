@@ -92,10 +92,8 @@ namespace Pellera {
 			TargetSweeper.ReleaseTextures(targets, motion.BeginIndex, motion.EndIndex);
 			int count = targets.Count;
 			layout.CalcScrollPos(vScrollBar, count);
-			if (playPanel != null) {
-				layout.CalcPagePos(playPanel.Track, count);
-				playPanel.Info = count == 0 ? "" : string.Format("{0} / {1}", Math.Max(layout.FirstTargetIndex, 0) + 1, count);
-			}
+			layout.CalcPagePos(playPanel.Track, count);
+			playPanel.Info = count == 0 ? "" : string.Format("{0} / {1}", Math.Max(layout.FirstTargetIndex, 0) + 1, count);
 			RaiseParamChanged(old, layout.Param);
 			Invalidate();
 		}

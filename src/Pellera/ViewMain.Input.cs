@@ -272,10 +272,7 @@ namespace Pellera {
 			selectManager.RClick(t);
 			contextIndex = t != null ? targets.IndexOf(t) : (int?)null;
 			contextPoint = pt;
-			ContextMenuStrip menu = t != null ? imageMenu : spaceMenu;
-			if (menu != null) {
-				menu.Show(this, pt);
-			}
+			(t != null ? imageMenu : spaceMenu).Show(this, pt);
 		}
 
 		#endregion

@@ -236,10 +236,8 @@ namespace Pellera {
 			}
 
 			string path = targets.PathForRestore;
-			if (main != null) {
-				menuPanel.Address = path;
-				sidePanel.SelectPath(path, e.SideView);
-			}
+			menuPanel.Address = path;
+			sidePanel.SelectPath(path, e.SideView);
 		}
 
 		/// <summary>
@@ -322,13 +320,11 @@ namespace Pellera {
 			Loop = s.SlideShowLoop;
 			AutoSkip = s.SlideShowAutoSkip;
 			vScrollBar.Visible = s.ShowScrollBar;
-			if (main != null) {
-				menuAutoHide.IsPinned = s.IsMenuPinned;
-				sideAutoHide.IsPinned = s.IsSidePinned;
-				menuPanel.SearchPanelWidth = s.SearchPanelWidth;
-				sidePanel.RestoreSettings(s);
-				main.PerformLayout();
-			}
+			menuAutoHide.IsPinned = s.IsMenuPinned;
+			sideAutoHide.IsPinned = s.IsSidePinned;
+			menuPanel.SearchPanelWidth = s.SearchPanelWidth;
+			sidePanel.RestoreSettings(s);
+			main.PerformLayout();
 			Exception err = CreateRenderers();
 			if (err != null) {
 				new FormError().ShowDialog(this, "", err);
@@ -486,9 +482,7 @@ namespace Pellera {
 			get { return pageEffect; }
 			set {
 				pageEffect = value;
-				if (playPanel != null) {
-					playPanel.PageEffect = value;
-				}
+				playPanel.PageEffect = value;
 				PageEffectChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
@@ -498,9 +492,7 @@ namespace Pellera {
 			set {
 				playing = value;
 				slideTick = GlobalWatch.ElapsedMs();
-				if (playPanel != null) {
-					playPanel.Playing = value;
-				}
+				playPanel.Playing = value;
 			}
 		}
 
@@ -508,9 +500,7 @@ namespace Pellera {
 			get { return loop; }
 			set {
 				loop = value;
-				if (playPanel != null) {
-					playPanel.Loop = value;
-				}
+				playPanel.Loop = value;
 				LoopChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
@@ -519,9 +509,7 @@ namespace Pellera {
 			get { return autoSkip; }
 			set {
 				autoSkip = value;
-				if (playPanel != null) {
-					playPanel.AutoSkip = value;
-				}
+				playPanel.AutoSkip = value;
 				AutoSkipChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
@@ -615,14 +603,12 @@ namespace Pellera {
 				layoutRenderer.Finished(tick);
 			}
 			ProcessSlideshow(tick);
-			if (main != null) {
-				Point ptMain = main.PointToClient(Cursor.Position);
-				if (menuAutoHide.Process(ptMain) | sideAutoHide.Process(ptMain) | playAutoHide.Process(ptMain)) {
-					main.PerformLayout();
-				}
-				autoHideCursor.Do(tick, Cursor.Position);
-				autoHideCursor.Process(tick);
+			Point ptMain = main.PointToClient(Cursor.Position);
+			if (menuAutoHide.Process(ptMain) | sideAutoHide.Process(ptMain) | playAutoHide.Process(ptMain)) {
+				main.PerformLayout();
 			}
+			autoHideCursor.Do(tick, Cursor.Position);
+			autoHideCursor.Process(tick);
 			if (bandStart != null) {
 				borderScroller.Process(tick, ClientRectangle, Settings.Get.DragScrollWidth, bandStart.Value.Y, pt.Y);
 				if (invalidate) {

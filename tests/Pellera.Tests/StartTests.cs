@@ -30,6 +30,11 @@ namespace Pellera.Tests
             DateTime started = DateTime.UtcNow;
             var thread = new Thread(() => main.Invoke(null, null)) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
+            // Mono's WinForms context posts to one control, made on the first thread that made a
+            // control (another test's, which pumps no messages now), so the program's workers
+            // would never finish; the program, alone on its thread, runs without that context.
+            bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             thread.Start();
 
             for (int i = 0; i < 300 && settings == null && thread.IsAlive; i++) {
@@ -48,8 +53,10 @@ namespace Pellera.Tests
                 });
             }
 
+            bool ended = settings != null && thread.Join(30000);
+            WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
             Assert.True(settings != null, "no shown main window with a loaded folder; errors: " + string.Join(" | ", errors));
-            Assert.True(thread.Join(30000), "Main did not end after File > Exit");
+            Assert.True(ended, "Main did not end after File > Exit");
             Assert.True(File.GetLastWriteTimeUtc(settings) >= started.AddSeconds(-1), settings + " was not saved");
         }
     }
