@@ -41,7 +41,7 @@ namespace Pellera.Tests
                 Thread.Sleep(200);
                 var form = FormMain.Get;
                 if (form == earlier || form == null || !form.IsHandleCreated) continue;
-                form.Invoke((MethodInvoker)delegate {
+                var call = form.BeginInvoke((MethodInvoker)delegate {
                     foreach (var error in Application.OpenForms.OfType<FormError>().ToArray()) {
                         errors.Add(error.Str + " " + error.Err?.Message);
                         error.Close();
@@ -51,6 +51,7 @@ namespace Pellera.Tests
                         form.Exit_Click(null, EventArgs.Empty);
                     }
                 });
+                if (!call.AsyncWaitHandle.WaitOne(30000)) break;
             }
 
             bool ended = settings != null && thread.Join(30000);
