@@ -22,6 +22,9 @@ namespace Pellera.Tests
         [Fact]
         public void EveryControlIsLabelledAndInsideItsParent()
         {
+            // Mono's WinForms context posts to the first thread that made a control, another
+            // test's, which pumps no messages now: the forms here run without it.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             // The main form is made first, as the program makes it: the dialogs read its view.
             // Its own .resx holds only its context menus, which are checked for their texts.
             var main = new FormMain();
@@ -44,6 +47,7 @@ namespace Pellera.Tests
                 }
             }
             main.Dispose();
+            WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
         static void Check(Control parent, string form)
