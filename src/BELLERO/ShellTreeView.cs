@@ -316,27 +316,7 @@ namespace BELLERO {
 			if (hiddenRoot != null && hiddenRoot.GetAbsoluteIDList() == idl) {
 				return hiddenRoot;
 			}
-			TreeNodeCollection nodes = Nodes;
-			for (;;) {
-				ShellTreeNode next = null;
-				foreach (ShellTreeNode node in nodes) {
-					ItemIDList abs = node.GetAbsoluteIDList();
-					if (abs == null) {
-						continue;
-					}
-					if (abs == idl) {
-						return node;
-					}
-					if (IsAncestor(abs, idl)) {
-						next = node;
-						break;
-					}
-				}
-				if (next == null) {
-					return null;
-				}
-				nodes = next.Nodes;
-			}
+			return Walk(idl, false);
 		}
 
 		/// <summary>
@@ -405,9 +385,14 @@ namespace BELLERO {
 		/// The node of idl, or null; each folder on the way is listed and filled if it was not.
 		/// </summary>
 		protected ShellTreeNode OpenPath(ItemIDList idl) {
-			if (idl == null) {
-				return null;
-			}
+			return idl == null ? null : Walk(idl, true);
+		}
+
+		/// <summary>
+		/// Goes down the tree through the ancestors of idl to its node; with open, each folder
+		/// on the way is listed and filled if it was not.
+		/// </summary>
+		ShellTreeNode Walk(ItemIDList idl, bool open) {
 			TreeNodeCollection nodes = Nodes;
 			for (;;) {
 				ShellTreeNode next = null;
@@ -427,10 +412,10 @@ namespace BELLERO {
 				if (next == null) {
 					return null;
 				}
-				if (next.Folders == null) {
+				if (open && next.Folders == null) {
 					ListNow(next);
 				}
-				if (next.HasDummy) {
+				if (open && next.HasDummy) {
 					UpdateChildren(next, false);
 				}
 				nodes = next.Nodes;
