@@ -1045,7 +1045,9 @@ static int move_to_trash(const char *path)
    as Windows does on drives without a recycle bin. Returns the Win32 error. */
 static int delete_item(const char *path, int undo)
 {
-	if (undo && (move_to_trash(path) == 0 || errno != EXDEV))
+	if (undo && move_to_trash(path) == 0)
+		return 0;
+	if (undo && errno != EXDEV)
 		return (int)win32_error(errno);
 	return remove_tree(path) == 0 ? 0 : (int)win32_error(errno);
 }
