@@ -1255,6 +1255,32 @@ EXPORT int PostMessage(void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
 	return !exc && ret && *(uint8_t *)unbox(ret);
 }
 
+/* Registers the clipboard format's name: one id for each name (its case aside, as on Windows),
+   from 0xC000 up. */
+EXPORT UINT RegisterClipboardFormat(const WCHAR *format)
+{
+	static char **names;
+	static UINT count;
+	static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+	if (!format || !format[0]) {
+		errno = 87;
+		return 0;
+	}
+	char *name = to_utf8(format);
+	UINT i = 0;
+	pthread_mutex_lock(&lock);
+	while (i < count && strcasecmp(names[i], name) != 0)
+		i++;
+	if (i == count) {
+		names = realloc(names, (count + 1) * sizeof *names);
+		names[count++] = name;
+	} else {
+		free(name);
+	}
+	pthread_mutex_unlock(&lock);
+	return 0xC000 + i;
+}
+
 /* ---- process and thread ids -------------------------------------------------------------- */
 
 EXPORT DWORD GetCurrentProcessId(void) { return (DWORD)getpid(); }
@@ -1295,7 +1321,6 @@ NOTHING(BOOL, AddClipboardFormatListener, void *hwnd)
 NOTHING(BOOL, RemoveClipboardFormatListener, void *hwnd)
 NOTHING(BOOL, CloseClipboard, void)
 NOTHING(void *, GetClipboardOwner, void)
-NOTHING(UINT, RegisterClipboardFormat, const WCHAR *format)
 EXPORT DWORD GetWindowThreadProcessId(void *hwnd, DWORD *pid) { if (pid) *pid = 0; return 0; }
 NOTHING(BOOL, AllowSetForegroundWindow, DWORD pid)
 NOTHING(void *, GetForegroundWindow, void)
