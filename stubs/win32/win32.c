@@ -1235,24 +1235,57 @@ EXPORT BOOL DestroyIcon(void *icon)
 /* The XNA stand-in is present: INSTALLSTATE_DEFAULT. */
 EXPORT int MsiQueryProductState(const char *product) { return 5; }
 
-/* Queues the message for the window through Mono's WinForms (XplatUI.PostMessage), found with the
-   embedding API that the mono process exports. */
-EXPORT int PostMessage(void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
+/* Calls a method of a class of Mono's WinForms through the embedding API that the mono process
+   exports: on obj (NULL for a static method), through obj's override when virt is set. Returns 1
+   when it ran without an exception; *ret gets its result. */
+static int winforms(const char *cls, const char *name, void *obj, int virt, void **args, int nargs, void **ret)
 {
 	void *(*image_loaded)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
 	void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
 	void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+	void *(*virtual_method)(void *, void *) = dlsym(RTLD_DEFAULT, "mono_object_get_virtual_method");
 	void *(*invoke)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
-	void *(*unbox)(void *) = dlsym(RTLD_DEFAULT, "mono_object_unbox");
-	void *image = image_loaded && class_from_name && method_from_name && invoke && unbox
+	void *image = image_loaded && class_from_name && method_from_name && virtual_method && invoke
 		? image_loaded("System.Windows.Forms") : NULL;
-	void *klass = image ? class_from_name(image, "System.Windows.Forms", "XplatUI") : NULL;
-	void *method = klass ? method_from_name(klass, "PostMessage", 4) : NULL;
+	void *klass = image ? class_from_name(image, "System.Windows.Forms", cls) : NULL;
+	void *method = klass ? method_from_name(klass, name, nargs) : NULL, *exc = NULL, *r;
+	if (method && virt)
+		method = virtual_method(obj, method);
 	if (!method)
 		return 0;
-	void *args[4] = {&hwnd, &msg, &wParam, &lParam}, *exc = NULL;
-	void *ret = invoke(method, NULL, args, &exc);
-	return !exc && ret && *(uint8_t *)unbox(ret);
+	r = invoke(method, obj, args, &exc);
+	if (ret)
+		*ret = r;
+	return !exc;
+}
+
+static int unboxed_bool(void *boxed)
+{
+	void *(*unbox)(void *) = dlsym(RTLD_DEFAULT, "mono_object_unbox");
+	return boxed && unbox && *(uint8_t *)unbox(boxed);
+}
+
+/* Queues the message for the window through Mono's WinForms (XplatUI.PostMessage). */
+EXPORT int PostMessage(void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
+{
+	void *args[4] = {&hwnd, &msg, &wParam, &lParam}, *ret = NULL;
+	return winforms("XplatUI", "PostMessage", NULL, 0, args, 4, &ret) && unboxed_bool(ret);
+}
+
+/* Shows or hides the window's control through its SetVisibleCore, so that its Visible follows.
+   Control's own maps the window without activating it, as SW_SHOWNA (8) and SW_SHOWNOACTIVATE (4)
+   ask; the other show commands take the control's override (a Form's activates it). Returns
+   whether the window was visible before. */
+EXPORT BOOL ShowWindow(void *hwnd, int cmd)
+{
+	void *control = NULL, *was = NULL, *args[1] = {&hwnd};
+	uint8_t show = cmd != 0; /* SW_HIDE */
+	if (!winforms("Control", "FromHandle", NULL, 0, args, 1, &control) || !control
+	    || !winforms("Control", "get_Visible", control, 0, NULL, 0, &was))
+		return 0;
+	args[0] = &show;
+	winforms("Control", "SetVisibleCore", control, show && cmd != 4 && cmd != 8, args, 1, NULL);
+	return unboxed_bool(was);
 }
 
 /* Registers the clipboard format's name: one id for each name (its case aside, as on Windows),
@@ -1330,7 +1363,6 @@ NOTHING(BOOL, SetWindowText, void *hwnd, const WCHAR *text)
 NOTHING(int, SetWindowLong, void *hwnd, int index, int value)
 NOTHING(int, GetWindowLong, void *hwnd, int index)
 NOTHING(BOOL, SetLayeredWindowAttributes, void *hwnd, DWORD key, uint8_t alpha, DWORD flags)
-NOTHING(BOOL, ShowWindow, void *hwnd, int cmd)
 NOTHING(BOOL, SetWindowPos, void *hwnd, void *after, int x, int y, int cx, int cy, UINT flags)
 NOTHING(void *, SetParent, void *child, void *parent)
 NOTHING(int, GetUpdateRgn, void *hwnd, void *rgn, BOOL erase)
