@@ -368,16 +368,6 @@ EXPORT IDL *ILCombine(const IDL *a, const IDL *b)
 	return c;
 }
 
-EXPORT IDL *ILAppendID(IDL *p, const IDL *item, BOOL fAppend)
-{
-	static const IDL empty[2] = {0, 0};
-	IDL *one = ILCloneFirst(item), *r;
-	r = fAppend ? ILCombine(p ? p : empty, one) : ILCombine(one, p ? p : empty);
-	free(one);
-	free(p);
-	return r;
-}
-
 EXPORT IDL *ILGetNext(const IDL *p) { return p && item_cb(p) ? (IDL *)p + item_cb(p) : NULL; }
 
 EXPORT IDL *ILFindLastID(const IDL *p)
@@ -458,13 +448,6 @@ EXPORT HRESULT SHParseDisplayName(const WCHAR *name, void *pbc, IDL **ppidl, ULO
 	return hr;
 }
 
-EXPORT IDL *ILCreateFromPathW(const WCHAR *path)
-{
-	IDL *p = NULL;
-	SHParseDisplayName(path, NULL, &p, 0, NULL);
-	return p;
-}
-
 static char *special_path(int csidl);
 
 EXPORT BOOL SHGetPathFromIDList(const IDL *pidl, WCHAR *buf)
@@ -495,14 +478,6 @@ static char *special_path(int csidl)
 	char *full = norm_path("/", s);
 	free(s);
 	return full;
-}
-
-EXPORT HRESULT SHGetFolderPath(void *hwnd, int csidl, void *token, DWORD flags, WCHAR *path)
-{
-	char *s = special_path(csidl);
-	HRESULT hr = !s ? E_INVALIDARG : !is_dir(s) ? E_FAIL : put_utf16(s, path, 260) ? S_OK : E_FAIL;
-	free(s);
-	return hr;
 }
 
 /* CSIDL_DESKTOP is the namespace root, the empty list. */
@@ -808,16 +783,6 @@ EXPORT HRESULT SHBindToParent(const IDL *pidl, const GUID *riid, void **ppv, con
 	return S_OK;
 }
 
-EXPORT HRESULT SHGetRealIDL(Folder *psf, const IDL *simple, IDL **ppidlReal)
-{
-	if (!psf || !simple || !ppidlReal)
-		return E_INVALIDARG;
-	char *path = idl_path(psf->path, simple);
-	*ppidlReal = make_idl(path, strcmp(psf->path, "/") ? strlen(psf->path) : 0, 1);
-	free(path);
-	return S_OK;
-}
-
 EXPORT HRESULT StrRetToBuf(STRRET *sr, const IDL *pidl, WCHAR *buf, UINT cch)
 {
 	if (!sr || !buf || !cch || sr->uType != 0)
@@ -827,21 +792,6 @@ EXPORT HRESULT StrRetToBuf(STRRET *sr, const IDL *pidl, WCHAR *buf, UINT cch)
 		n = cch - 1;
 	memcpy(buf, sr->u.pOleStr, n * sizeof(WCHAR));
 	buf[n] = 0;
-	free(sr->u.pOleStr);
-	sr->u.pOleStr = NULL;
-	return S_OK;
-}
-
-/* A BSTR as Mono allocates and frees it on Linux: a 4-byte byte count before the characters. */
-EXPORT HRESULT StrRetToBSTR(STRRET *sr, const IDL *pidl, WCHAR **pbstr)
-{
-	if (!sr || !pbstr || sr->uType != 0)
-		return E_FAIL;
-	size_t n = wlen(sr->u.pOleStr);
-	uint32_t *b = malloc(4 + (n + 1) * sizeof(WCHAR));
-	*b = (uint32_t)(n * sizeof(WCHAR));
-	memcpy(b + 1, sr->u.pOleStr, (n + 1) * sizeof(WCHAR));
-	*pbstr = (WCHAR *)(b + 1);
 	free(sr->u.pOleStr);
 	sr->u.pOleStr = NULL;
 	return S_OK;
@@ -1331,47 +1281,28 @@ NOTHING(BOOL, FreeLibrary, void *module)
 NOTHING(DWORD, SetThreadExecutionState, DWORD flags)
 
 /* shell32, ole32 */
-NOTHING(void *, SHBrowseForFolder, void *bi)
-NOTHING(void *, ShellExecute, void *hwnd, const WCHAR *op, const WCHAR *file, const WCHAR *params, const WCHAR *dir, int show)
 EXPORT void SHChangeNotify(int event, UINT flags, const void *item1, const void *item2) { }
 EXPORT int SHGetIconOverlayIndexW(const WCHAR *path, int index) { return -1; }
-EXPORT HRESULT CreateBindCtx(DWORD reserved, void **ppbc) { if (ppbc) *ppbc = NULL; return E_NOTIMPL; }
 
 /* user32 */
 NOTHING(BOOL, GetClientRect, void *hwnd, void *rect)
 NOTHING(BOOL, GetComboBoxInfo, void *hwnd, void *info)
 NOTHING(void *, GetDC, void *hwnd)
 NOTHING(int, ReleaseDC, void *hwnd, void *hdc)
-NOTHING(BOOL, SetCursorPos, int x, int y)
 NOTHING(void *, GetFocus, void)
 NOTHING(void *, SetFocus, void *hwnd)
 NOTHING(void *, GetCapture, void)
-NOTHING(BOOL, ReleaseCapture, void)
-NOTHING(void *, GetActiveWindow, void)
 NOTHING(void *, GetParent, void *hwnd)
-NOTHING(BOOL, OpenClipboard, void *hwnd)
 NOTHING(BOOL, AddClipboardFormatListener, void *hwnd)
 NOTHING(BOOL, RemoveClipboardFormatListener, void *hwnd)
-NOTHING(BOOL, CloseClipboard, void)
-NOTHING(void *, GetClipboardOwner, void)
 EXPORT DWORD GetWindowThreadProcessId(void *hwnd, DWORD *pid) { if (pid) *pid = 0; return 0; }
-NOTHING(BOOL, AllowSetForegroundWindow, DWORD pid)
-NOTHING(void *, GetForegroundWindow, void)
-NOTHING(void *, FindWindowEx, void *parent, void *after, const WCHAR *cls, const WCHAR *window)
 NOTHING(intptr_t, SendMessage, void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
 NOTHING(BOOL, SetWindowText, void *hwnd, const WCHAR *text)
-NOTHING(int, SetWindowLong, void *hwnd, int index, int value)
-NOTHING(int, GetWindowLong, void *hwnd, int index)
-NOTHING(BOOL, SetLayeredWindowAttributes, void *hwnd, DWORD key, uint8_t alpha, DWORD flags)
 NOTHING(BOOL, SetWindowPos, void *hwnd, void *after, int x, int y, int cx, int cy, UINT flags)
-NOTHING(void *, SetParent, void *child, void *parent)
 NOTHING(int, GetUpdateRgn, void *hwnd, void *rgn, BOOL erase)
 NOTHING(BOOL, UpdateLayeredWindow, void *hwnd, void *dst, void *pt, void *size, void *src, void *srcPt, DWORD key, void *blend, DWORD flags)
 NOTHING(BOOL, EnumWindows, void *proc, intptr_t lParam)
 NOTHING(BOOL, EnumChildWindows, void *parent, void *proc, intptr_t lParam)
-NOTHING(int, GetDlgCtrlID, void *hwnd)
-NOTHING(void *, GetDlgItem, void *dlg, int id)
-NOTHING(int, GetWindowText, void *hwnd, WCHAR *text, int max)
 NOTHING(BOOL, GetWindowRect, void *hwnd, void *rect)
 NOTHING(void *, SetWindowsHookEx, int id, void *proc, void *module, int thread)
 NOTHING(BOOL, UnhookWindowsHookEx, void *hook)
