@@ -1287,8 +1287,6 @@ EXPORT int SHGetIconOverlayIndexW(const WCHAR *path, int index) { return -1; }
 /* user32 */
 NOTHING(BOOL, GetClientRect, void *hwnd, void *rect)
 NOTHING(BOOL, GetComboBoxInfo, void *hwnd, void *info)
-NOTHING(void *, GetDC, void *hwnd)
-NOTHING(int, ReleaseDC, void *hwnd, void *hdc)
 NOTHING(void *, GetFocus, void)
 NOTHING(void *, SetFocus, void *hwnd)
 NOTHING(void *, GetCapture, void)
@@ -1300,7 +1298,6 @@ NOTHING(intptr_t, SendMessage, void *hwnd, int msg, intptr_t wParam, intptr_t lP
 NOTHING(BOOL, SetWindowText, void *hwnd, const WCHAR *text)
 NOTHING(BOOL, SetWindowPos, void *hwnd, void *after, int x, int y, int cx, int cy, UINT flags)
 NOTHING(int, GetUpdateRgn, void *hwnd, void *rgn, BOOL erase)
-NOTHING(BOOL, UpdateLayeredWindow, void *hwnd, void *dst, void *pt, void *size, void *src, void *srcPt, DWORD key, void *blend, DWORD flags)
 NOTHING(BOOL, EnumWindows, void *proc, intptr_t lParam)
 NOTHING(BOOL, EnumChildWindows, void *parent, void *proc, intptr_t lParam)
 NOTHING(BOOL, GetWindowRect, void *hwnd, void *rect)
@@ -1308,16 +1305,74 @@ NOTHING(void *, SetWindowsHookEx, int id, void *proc, void *module, int thread)
 NOTHING(BOOL, UnhookWindowsHookEx, void *hook)
 NOTHING(intptr_t, CallNextHookEx, void *hook, int code, intptr_t wParam, intptr_t lParam)
 
-/* gdi32 */
-NOTHING(void *, CreateCompatibleDC, void *hdc)
-NOTHING(void *, SelectObject, void *hdc, void *obj)
-NOTHING(int, DeleteObject, void *obj)
-NOTHING(int, DeleteDC, void *hdc)
-EXPORT void *CreateDIBSection(void *hdc, const void *info, UINT usage, void **bits, void *section, DWORD offset)
+/* ---- device contexts: GDI is a renderer, not rebuilt here -------------------------------- */
+
+/* The screen's DC and memory DCs are handles that keep the object selected into them; a DIB
+   section is the pixel memory that the program fills; nothing is drawn or shown. A window's DC
+   stays unavailable: the program draws on it through Graphics.FromHdc, which on Mono takes a
+   libgdiplus graphics. */
+typedef struct { void *selected; } DC;
+static DC screen_dc;
+static int stock_bitmap; /* what a new memory DC holds */
+
+EXPORT void *GetDC(void *hwnd)
 {
+	if (hwnd)
+		errno = 120;
+	return hwnd ? NULL : &screen_dc;
+}
+
+EXPORT int ReleaseDC(void *hwnd, void *hdc) { return hdc == &screen_dc; }
+
+EXPORT void *CreateCompatibleDC(void *hdc)
+{
+	DC *dc = malloc(sizeof *dc);
+	dc->selected = &stock_bitmap;
+	return dc;
+}
+
+EXPORT int DeleteDC(void *hdc)
+{
+	if (!hdc || hdc == &screen_dc)
+		return 0;
+	free(hdc);
+	return 1;
+}
+
+/* Returns the object selected before. */
+EXPORT void *SelectObject(void *hdc, void *obj)
+{
+	DC *dc = hdc;
+	void *old = dc && obj ? dc->selected : NULL;
+	if (old)
+		dc->selected = obj;
+	return old;
+}
+
+typedef struct { DWORD biSize; int32_t biWidth, biHeight; uint16_t biPlanes, biBitCount; } BITMAPINFOHEADER;
+
+/* The section's handle is its pixel memory: rows of whole DWORDs, as Windows lays them out. */
+EXPORT void *CreateDIBSection(void *hdc, const BITMAPINFOHEADER *info, UINT usage, void **bits, void *section, DWORD offset)
+{
+	size_t stride = info ? ((size_t)abs(info->biWidth) * info->biBitCount + 31) / 32 * 4 : 0;
+	void *p = stride && info->biHeight ? calloc(1, stride * (size_t)abs(info->biHeight)) : NULL;
+	if (!p)
+		errno = 87;
 	if (bits)
-		*bits = NULL;
-	return NULL;
+		*bits = p;
+	return p;
+}
+
+/* The program deletes only the DIB sections it makes. */
+EXPORT int DeleteObject(void *obj)
+{
+	free(obj);
+	return obj != NULL;
+}
+
+EXPORT BOOL UpdateLayeredWindow(void *hwnd, void *dst, void *pt, void *size, void *src, void *srcPt, DWORD key, void *blend, DWORD flags)
+{
+	return hwnd != NULL;
 }
 
 /* ---- winmm: the multimedia timer ---------------------------------------------------------- */
