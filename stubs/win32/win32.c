@@ -20,6 +20,7 @@
 #include <dlfcn.h>
 #include <errno.h>
 #include <fcntl.h>
+#include <stddef.h>
 #include <ftw.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -795,6 +796,208 @@ EXPORT HRESULT StrRetToBuf(STRRET *sr, const IDL *pidl, WCHAR *buf, UINT cch)
 	free(sr->u.pOleStr);
 	sr->u.pOleStr = NULL;
 	return S_OK;
+}
+
+/* ---- ole32: the COM classes that the program creates ----------------------------------- */
+
+/* Mono's corlib makes a COM object through CoCreateInstance in "ole32.dll", which the program's
+   dllmap doesn't reach: when this library is loaded (at the program's first mapped call), it maps
+   that name to itself for every assembly, through the mono process's mono_dllmap_insert. */
+__attribute__((constructor)) static void map_ole32(void)
+{
+	void (*insert)(void *, const char *, const char *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_dllmap_insert");
+	Dl_info self;
+	if (insert && dladdr((void *)map_ole32, &self) && self.dli_fname)
+		insert(NULL, "ole32.dll", NULL, self.dli_fname, NULL);
+}
+
+static const GUID CLSID_ShellLink         = {0x00021401, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}};
+static const GUID CLSID_InternetShortcut  = {0xFBF23B40, 0xE3F0, 0x101B, {0x84, 0x88, 0x00, 0xAA, 0x00, 0x3E, 0x56, 0xF8}};
+static const GUID CLSID_ActiveDesktop     = {0x75048700, 0xEF1F, 0x11D0, {0x98, 0x88, 0x00, 0x60, 0x97, 0xDE, 0xAC, 0xF9}};
+static const GUID IID_IShellLinkW         = {0x000214F9, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}};
+static const GUID IID_IUniformResourceLocatorW = {0xCABB0DA0, 0xDA57, 0x11CF, {0x99, 0x74, 0x00, 0x20, 0xAF, 0xD7, 0x97, 0x62}};
+static const GUID IID_IActiveDesktop      = {0xF490EB00, 0x1240, 0x11D1, {0x98, 0x88, 0x00, 0x60, 0x97, 0xDE, 0xAC, 0xF9}};
+static const GUID IID_IPersistFile        = {0x0000010B, 0, 0, {0xC0, 0, 0, 0, 0, 0, 0, 0x46}};
+
+/* A shell link, an Internet shortcut or the Active Desktop: its main interface, with IPersistFile
+   beside it for the two shortcuts, over a target (the link's path, the URL, the wallpaper) and the
+   link's arguments. */
+typedef struct {
+	Obj obj;
+	const void *persist; /* IPersistFile's vtable, NULL for the desktop */
+	char *target, *args;
+} Shortcut;
+
+static Shortcut *of_persist(void *p) { return (Shortcut *)((char *)p - offsetof(Shortcut, persist)); }
+
+static HRESULT shortcut_qi(Shortcut *s, const GUID *riid, void **ppv)
+{
+	if (ppv && s->persist && guid_eq(riid, &IID_IPersistFile)) {
+		obj_addref(&s->obj);
+		*ppv = &s->persist;
+		return S_OK;
+	}
+	return obj_qi(&s->obj, riid, ppv);
+}
+
+static void shortcut_destroy(Obj *o)
+{
+	Shortcut *s = (Shortcut *)o;
+	free(s->target);
+	free(s->args);
+	free(s);
+}
+
+static HRESULT set_string(char **field, const WCHAR *value)
+{
+	free(*field);
+	*field = to_utf8(value);
+	return S_OK;
+}
+
+/* Copies the string into a caller's buffer of cch characters, cut to fit. */
+static HRESULT get_string(const char *s, WCHAR *buf, int cch)
+{
+	if (!buf || cch <= 0)
+		return E_INVALIDARG;
+	WCHAR *w = to_utf16(s ? s : "");
+	size_t n = wlen(w);
+	if (n >= (size_t)cch)
+		n = (size_t)cch - 1;
+	memcpy(buf, w, n * sizeof(WCHAR));
+	buf[n] = 0;
+	free(w);
+	return S_OK;
+}
+
+/* IShellLinkW: the path and the arguments; Resolve leaves the target where the link says. */
+static HRESULT link_get_path(Shortcut *s, WCHAR *buf, int cch, void *fd, DWORD flags)
+{
+	HRESULT hr = get_string(s->target, buf, cch);
+	return hr == S_OK && (!s->target || !s->target[0]) ? S_FALSE : hr;
+}
+static HRESULT link_get_args(Shortcut *s, WCHAR *buf, int cch) { return get_string(s->args, buf, cch); }
+static HRESULT link_set_args(Shortcut *s, const WCHAR *args) { return set_string(&s->args, args); }
+static HRESULT link_resolve(Shortcut *s, void *hwnd, DWORD flags) { return S_OK; }
+static HRESULT link_set_path(Shortcut *s, const WCHAR *path) { return set_string(&s->target, path); }
+
+static const void *const link_vtbl[21] = {
+	shortcut_qi, obj_addref, obj_release, link_get_path,
+	not_implemented /* GetIDList */, not_implemented /* SetIDList */,
+	not_implemented /* GetDescription */, not_implemented /* SetDescription */,
+	not_implemented /* GetWorkingDirectory */, not_implemented /* SetWorkingDirectory */,
+	link_get_args, link_set_args, not_implemented /* GetHotkey */, not_implemented /* SetHotkey */,
+	not_implemented /* GetShowCmd */, not_implemented /* SetShowCmd */,
+	not_implemented /* GetIconLocation */, not_implemented /* SetIconLocation */,
+	not_implemented /* SetRelativePath */, link_resolve, link_set_path,
+};
+
+/* IUniformResourceLocatorW: the URL; GetURL's string is the caller's to free with CoTaskMemFree. */
+static HRESULT url_set(Shortcut *s, const WCHAR *url, DWORD flags) { return set_string(&s->target, url); }
+
+static HRESULT url_get(Shortcut *s, WCHAR **url)
+{
+	if (!url)
+		return E_POINTER;
+	*url = s->target && s->target[0] ? to_utf16(s->target) : NULL;
+	return *url ? S_OK : S_FALSE;
+}
+
+static const void *const url_vtbl[5] = { shortcut_qi, obj_addref, obj_release, url_set, url_get };
+
+/* IActiveDesktop: there is no desktop here to draw the wallpaper on; SetWallpaper keeps the path. */
+static HRESULT desktop_apply(Shortcut *s, DWORD flags) { return S_OK; }
+static HRESULT desktop_set_wallpaper(Shortcut *s, const WCHAR *path, DWORD reserved) { return set_string(&s->target, path); }
+
+static const void *const desktop_vtbl[6] = {
+	shortcut_qi, obj_addref, obj_release, desktop_apply, not_implemented /* GetWallpaper */, desktop_set_wallpaper,
+};
+
+/* IPersistFile over the file forms: the .url text form ("[InternetShortcut]" with its "URL=" line)
+   and, for a link, the stand-in's own plain form in the same shape ("[ShellLink]" with "Path=" and
+   "Arguments="), not Windows' binary one. */
+static HRESULT persist_qi(void *p, const GUID *riid, void **ppv) { return shortcut_qi(of_persist(p), riid, ppv); }
+static ULONG persist_addref(void *p) { return obj_addref(&of_persist(p)->obj); }
+static ULONG persist_release(void *p) { return obj_release(&of_persist(p)->obj); }
+
+static HRESULT persist_load(void *p, const WCHAR *name, DWORD mode)
+{
+	Shortcut *s = of_persist(p);
+	int url = s->obj.vtbl == url_vtbl, in = 0, found = 0;
+	char *path = to_utf8(name), *line = NULL, *eq, **field;
+	size_t cap = 0;
+	FILE *f = fopen(path, "r");
+	free(path);
+	if (!f)
+		return HR_WIN32(win32_error(errno));
+	while (getline(&line, &cap, f) > 0) {
+		line[strcspn(line, "\r\n")] = 0;
+		eq = strchr(line, '=');
+		if (line[0] == '[')
+			in = strcasecmp(line, url ? "[InternetShortcut]" : "[ShellLink]") == 0;
+		else if (in && eq) {
+			*eq = 0;
+			field = strcasecmp(line, url ? "URL" : "Path") == 0 ? &s->target
+				: !url && strcasecmp(line, "Arguments") == 0 ? &s->args : NULL;
+			if (field) {
+				free(*field);
+				*field = strdup(eq + 1);
+				found |= field == &s->target;
+			}
+		}
+	}
+	free(line);
+	fclose(f);
+	return found ? S_OK : E_FAIL;
+}
+
+static HRESULT persist_save(void *p, const WCHAR *name, BOOL remember)
+{
+	Shortcut *s = of_persist(p);
+	if (!name)
+		return E_INVALIDARG;
+	char *path = to_utf8(name);
+	FILE *f = fopen(path, "w");
+	free(path);
+	if (!f)
+		return HR_WIN32(win32_error(errno));
+	if (s->obj.vtbl == url_vtbl)
+		fprintf(f, "[InternetShortcut]\nURL=%s\n", s->target ? s->target : "");
+	else
+		fprintf(f, "[ShellLink]\nPath=%s\nArguments=%s\n", s->target ? s->target : "", s->args ? s->args : "");
+	return fclose(f) == 0 ? S_OK : HR_WIN32(win32_error(errno));
+}
+
+static const void *const persist_vtbl[9] = {
+	persist_qi, persist_addref, persist_release, not_implemented /* GetClassID */, not_implemented /* IsDirty */,
+	persist_load, persist_save, not_implemented /* SaveCompleted */, not_implemented /* GetCurFile */,
+};
+
+/* The three classes above; any other is not registered. */
+EXPORT HRESULT CoCreateInstance(const GUID *clsid, void *outer, DWORD context, const GUID *riid, void **ppv)
+{
+	static const struct { const GUID *clsid, *iid; const void *const *vtbl; int persist; } classes[] = {
+		{&CLSID_ShellLink, &IID_IShellLinkW, link_vtbl, 1},
+		{&CLSID_InternetShortcut, &IID_IUniformResourceLocatorW, url_vtbl, 1},
+		{&CLSID_ActiveDesktop, &IID_IActiveDesktop, desktop_vtbl, 0},
+	};
+	if (!ppv)
+		return E_POINTER;
+	*ppv = NULL;
+	for (size_t i = 0; i < sizeof classes / sizeof *classes; i++) {
+		if (!guid_eq(clsid, classes[i].clsid))
+			continue;
+		Shortcut *s = calloc(1, sizeof *s);
+		s->obj.vtbl = classes[i].vtbl;
+		s->obj.ref = 1;
+		s->obj.iid = classes[i].iid;
+		s->obj.destroy = shortcut_destroy;
+		s->persist = classes[i].persist ? persist_vtbl : NULL;
+		HRESULT hr = shortcut_qi(s, riid, ppv);
+		obj_release(&s->obj);
+		return hr;
+	}
+	return (HRESULT)0x80040154; /* REGDB_E_CLASSNOTREG */
 }
 
 typedef struct {
