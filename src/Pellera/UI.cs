@@ -154,7 +154,7 @@ namespace Pellera
 				f.SelectedIDList = f.RootIDList;
 				if (f.ShowDialog(owner) != DialogResult.OK) return;
 
-				string folder = ILParser.ToString(f.SelectedIDList);
+				string folder = f.SelectedIDList.Path();
 				foreach (string path in paths) {
 					string name = PathUtil.Filename(PathUtil.CutLastSlash(path));
 					ShortcutUtil.CreateShortcutFile(PathUtil.Append(folder, name + ".lnk"), path);
