@@ -41,5 +41,16 @@ namespace Pellera.Tests
             Assert.True(lastSlash);
             Assert.Throws<FileNotFoundException>(() => ItemIDList.FromPath(Path.Combine(sub, "missing")));
         }
+
+        [Fact]
+        public void AShortcutSavedToAFileAndLoadedBackGivesItsTarget()
+        {
+            // The folder comes through the shell first, as Favourites > Add folder takes it (and as
+            // at the program's start, that loads the Windows host that makes the shortcut).
+            string sub = ItemIDList.FromPath(Path.Combine(Folder(), "sub")).Path();
+            string link = sub + ".lnk";
+            ShortcutUtil.CreateShortcutFile(link, sub);
+            Assert.Equal(sub, ShortcutUtil.TargetFromPath(link));
+        }
     }
 }
