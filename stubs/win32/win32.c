@@ -3,17 +3,21 @@
  *
  * One shared library (libwin32.so) that answers the program's own P/Invoke declarations for
  * shell32, shlwapi, ole32, user32, gdi32, kernel32, msi and winmm; src/App.config maps those DLL
- * names to it with Mono dllmap entries. Over this machine's file system it does the real work the
- * start and the jobs need: item ID lists (one SHITEMID per path component, the namespace root is
- * "/"), the IL* and SH* path calls, a COM IShellFolder/IEnumIDList that Mono calls through its
- * vtable, SHFileOperation, StrCmpLogicalW, the local/global memory calls, a blank icon for
- * ExtractAssociatedIcon (on Mono an icon handle is a libgdiplus image), PostMessage into Mono's
- * WinForms queue through the embedding API of the mono process, and the multimedia timer (a thread
- * per timer). Every other called function gives Windows' "nothing done" answer (FALSE, NULL, 0,
- * or E_NOTIMPL), so the program's own error paths report it. Strings: LPWSTR is UTF-16; Mono passes ANSI strings as UTF-8. Memory the
- * program frees with Marshal.FreeCoTaskMem (ID lists, STRRET strings) comes from malloc, as
- * Mono's CoTaskMem does. Calls that set the last error set errno to the Win32 code, which is
- * what Mono reads for Marshal.GetLastWin32Error.
+ * names to it with Mono dllmap entries, and the library maps ole32.dll for Mono's corlib itself
+ * when it is loaded. Over this machine's file system it does the real work the start and the jobs
+ * need: item ID lists (one SHITEMID per path component, the namespace root is "/"), the IL* and
+ * SH* path calls, a COM IShellFolder/IEnumIDList that Mono calls through its vtable,
+ * SHFileOperation, StrCmpLogicalW, the local/global memory calls, a blank icon for
+ * ExtractAssociatedIcon (on Mono an icon handle is a libgdiplus image), registered clipboard
+ * formats, PostMessage and ShowWindow through Mono's WinForms (by the embedding API of the mono
+ * process), the multimedia timer (a thread per timer), and the COM classes that the program
+ * creates (shell link, Internet shortcut, Active Desktop). GDI is a renderer and is not rebuilt:
+ * its device-context calls give a handle and success and draw nothing. MsiQueryProductState
+ * answers "installed"; every other called function gives Windows' "nothing done" answer (FALSE,
+ * NULL, 0, or E_NOTIMPL), so the program's own error paths report it. Strings: LPWSTR is UTF-16;
+ * Mono passes ANSI strings as UTF-8. Memory the program frees with Marshal.FreeCoTaskMem (ID
+ * lists, STRRET strings) comes from malloc, as Mono's CoTaskMem does. Calls that set the last
+ * error set errno to the Win32 code, which is what Mono reads for Marshal.GetLastWin32Error.
  */
 #define _GNU_SOURCE
 #include <dirent.h>
