@@ -174,7 +174,9 @@ namespace Pellera
         {
             this.Width = settings.SidePanelWidth;
 
-            if (settings.IsRestorePath())
+            // Undefined (a new profile) is not set: Windows raises nothing for it, Mono raises
+            // Selected with no page. The first tab stays selected on both.
+            if (settings.IsRestorePath() && settings.InitialSideView != SideView.Undefined)
             {
                 this.SelectedView = settings.InitialSideView;
             }

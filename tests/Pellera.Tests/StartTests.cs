@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -59,6 +60,39 @@ namespace Pellera.Tests
             Assert.True(settings != null, "no shown main window with a loaded folder; errors: " + string.Join(" | ", errors));
             Assert.True(ended, "Main did not end after File > Exit");
             Assert.True(File.GetLastWriteTimeUtc(settings) >= started.AddSeconds(-1), settings + " was not saved");
+        }
+
+        /// <summary>
+        /// The program started as a user starts it, with no argument and a new profile (so it
+        /// restores the default side tab), in its own process: the test host's command line
+        /// can't be emptied. The favourites folder is made as the side panel is built, just before
+        /// the main form's restore; the program must still be running some seconds after that.
+        /// </summary>
+        [Fact]
+        public void StartWithNoArgumentAndDefaultSettingsGetsPastTheRestore()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "pellera-start-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(home, "Pictures"));
+            string exe = typeof(FormMain).Assembly.Location;
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var info = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "") {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
+            };
+            info.EnvironmentVariables["HOME"] = home;
+            info.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
+            using (var program = Process.Start(info)) {
+                var output = program.StandardOutput.ReadToEndAsync();
+                var errors = program.StandardError.ReadToEndAsync();
+                string favorites = Path.Combine(home, ".config", "BELLERO", "Pellera", "Favorites");
+                for (int i = 0; i < 300 && !Directory.Exists(favorites) && !program.HasExited; i++) {
+                    Thread.Sleep(200);
+                }
+                bool running = !program.WaitForExit(8000);
+                if (running) program.Kill();
+                program.WaitForExit();
+                Directory.Delete(home, true);
+                Assert.True(running, "the program ended: " + output.Result + errors.Result);
+            }
         }
     }
 }
