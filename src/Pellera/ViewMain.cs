@@ -582,6 +582,9 @@ namespace Pellera {
 		/// slideshow and the auto-hiding panels and cursor.
 		/// </summary>
 		internal void timer_Tick(object sender, EventArgs e) {
+			// A tick already waiting in Invoke when the timer stops still runs after the view has
+			// closed; the timer does not wait for it.
+			if (closing) { return; }
 			long tick = GlobalWatch.ElapsedMs();
 			if (pause.Paused) {
 				pause.CheckedResume();
