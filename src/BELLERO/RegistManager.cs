@@ -57,7 +57,10 @@ namespace BELLERO {
       } catch {
         return false;
       }
-      return rsa.VerifyHash(sig64, "SHA1", sig);
+      // Mono's VerifyHash throws for an empty signature, where .NET answers false.
+      if (sig.Length == 0) return false;
+      // The OID, which .NET and Mono both take; Mono refuses the name "SHA1" here.
+      return rsa.VerifyHash(sig64, CryptoConfig.MapNameToOID("SHA1"), sig);
     }
 
     private RegistSettings settings = new RegistSettings();

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using BELLERO;
 using Xunit;
@@ -85,6 +87,46 @@ namespace Pellera.Tests
             {
                 Settings.Get.ConfirmDrop = confirm;
             }
+        }
+
+        [Fact]
+        public void RegisterRefusesAnEmptyAndABase64ShapedKeyWithItsOwnMessage()
+        {
+            string publicKey = AppInfo.PublicKey, hash = AppInfo.Hash;
+            // The program's own public key and hash, as Program.Main sets them.
+            AppInfo.PublicKey = "<RSAKeyValue><Modulus>443c8IDoOsKElp40prxtWhQ6vthsf1uEwDyUm6NmNefsrr7KC9hgJ6ZnVjLIGoZ1eNPLg6WFB1a/tG0G88TKfSljCsJtAkvwWI3FYPGL9ZOjEtdh6PJaJhd9+ghFNSsGNlJkG5b2lovKE0g0COTXPqvuNTLi6FGAr6+FCDwwOHM=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
+            AppInfo.Hash = "/2OHsrK0mg/7p7uc3P5fwsiAg6c=";
+            var messages = new List<string>();
+            // The refusal is a modal error dialog: closed, as a user would, once it is open.
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += (s, e) => {
+                foreach (var error in Application.OpenForms.OfType<FormError>().ToArray()) {
+                    messages.Add(error.Str);
+                    error.Close();
+                }
+            };
+            try
+            {
+                using (var f = new FormRegist())
+                {
+                    f.Show();
+                    closer.Start();
+                    foreach (var key in new[] { "", "QUJDRA==" })
+                    {
+                        f.Controls.Find("textBoxPassword", true)[0].Text = key;
+                        ((Button)f.Controls.Find("buttonRegist", true)[0]).PerformClick();
+                    }
+                    Assert.True(f.Visible);
+                }
+            }
+            finally
+            {
+                closer.Dispose();
+                AppInfo.PublicKey = publicKey;
+                AppInfo.Hash = hash;
+            }
+            Assert.Equal(new[] { BELLERO.Properties.Resources.StringErrWrongProductKey, BELLERO.Properties.Resources.StringErrWrongProductKey }, messages);
+            Assert.False(RegistManager.Get.Registered);
         }
     }
 }
