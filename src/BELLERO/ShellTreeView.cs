@@ -785,15 +785,19 @@ namespace BELLERO {
 			if (!allowDrag || node == null || node.IsDummy || node.IDList == null) {
 				return;
 			}
-			DataObject data = node.GetAbsoluteIDList().GetDataObject(Handle);
-			if (data == null) {
-				return;
-			}
-			dragging = true;
 			try {
-				DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
-			} finally {
-				dragging = false;
+				DataObject data = node.GetAbsoluteIDList().GetDataObject(Handle);
+				if (data == null) {
+					return;
+				}
+				dragging = true;
+				try {
+					DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+				} finally {
+					dragging = false;
+				}
+			} catch (Exception ex) {
+				new FormError().ShowDialog(this, "", ex);
 			}
 		}
 

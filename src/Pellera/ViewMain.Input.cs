@@ -175,14 +175,18 @@ namespace Pellera {
 		}
 
 		void DragOut(Target t, Point start) {
-			selectManager.BeginDrag(t);
-			DataObject data = EditTargets().GetDataObject(Handle);
-			if (data == null) { return; }
-			dragStartPoint = start;
 			try {
-				DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
-			} finally {
-				dragStartPoint = null;
+				selectManager.BeginDrag(t);
+				DataObject data = EditTargets().GetDataObject(Handle);
+				if (data == null) { return; }
+				dragStartPoint = start;
+				try {
+					DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+				} finally {
+					dragStartPoint = null;
+				}
+			} catch (Exception e) {
+				new FormError().ShowDialog(this, "", e);
 			}
 		}
 
