@@ -452,9 +452,16 @@ namespace Pellera {
 		void CopyImpl(DragDropEffects effect) {
 			TargetList list = EditTargets();
 			if (!CanEdit || list.Count == 0) { return; }
-			DataObject data = list.GetDataObject(Handle);
-			ClipboardUtil.SetPreferredDropEffect(data, effect);
-			Clipboard.SetDataObject(data, true);
+			// Ctrl+C and Ctrl+X come here straight from the keys, so the failure is reported here
+			// as Edit > Copy reports it.
+			try {
+				DataObject data = list.GetDataObject(Handle);
+				ClipboardUtil.SetPreferredDropEffect(data, effect);
+				Clipboard.SetDataObject(data, true);
+			} catch (Exception e) {
+				new FormError().ShowDialog(this, "", e);
+				return;
+			}
 			targets.SetCut(false);
 			list.SetCut(effect == DragDropEffects.Move);
 			Invalidate();
