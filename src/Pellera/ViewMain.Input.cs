@@ -175,14 +175,18 @@ namespace Pellera {
 		}
 
 		void DragOut(Target t, Point start) {
-			selectManager.BeginDrag(t);
-			DataObject data = EditTargets().GetDataObject(Handle);
-			if (data == null) { return; }
-			dragStartPoint = start;
 			try {
-				DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
-			} finally {
-				dragStartPoint = null;
+				selectManager.BeginDrag(t);
+				DataObject data = EditTargets().GetDataObject(Handle);
+				if (data == null) { return; }
+				dragStartPoint = start;
+				try {
+					DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+				} finally {
+					dragStartPoint = null;
+				}
+			} catch (Exception e) {
+				new FormError().ShowDialog(this, "", e);
 			}
 		}
 
@@ -448,9 +452,16 @@ namespace Pellera {
 		void CopyImpl(DragDropEffects effect) {
 			TargetList list = EditTargets();
 			if (!CanEdit || list.Count == 0) { return; }
-			DataObject data = list.GetDataObject(Handle);
-			ClipboardUtil.SetPreferredDropEffect(data, effect);
-			Clipboard.SetDataObject(data, true);
+			// Ctrl+C and Ctrl+X come here straight from the keys, so the failure is reported here
+			// as Edit > Copy reports it.
+			try {
+				DataObject data = list.GetDataObject(Handle);
+				ClipboardUtil.SetPreferredDropEffect(data, effect);
+				Clipboard.SetDataObject(data, true);
+			} catch (Exception e) {
+				new FormError().ShowDialog(this, "", e);
+				return;
+			}
 			targets.SetCut(false);
 			list.SetCut(effect == DragDropEffects.Move);
 			Invalidate();
