@@ -371,7 +371,8 @@ namespace BELLERO
 
 		private void ExecImpl() {
 			// アドレスか
-			bool urlLike = this.Path.IndexOf('/')>=0;
+			// A rooted path is a file's, also where '/' separates its folders (Mono on Linux).
+			bool urlLike = this.Path.IndexOf('/')>=0 && !System.IO.Path.IsPathRooted(this.Path);
 			// 拡張子
 			string tag = urlLike ? ".url" : ".lnk";
 			// 保存先

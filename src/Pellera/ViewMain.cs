@@ -536,9 +536,19 @@ namespace Pellera {
 			return targets.GetPathForRestore(out entryPath, RestoreTarget);
 		}
 
+		/// <summary>
+		/// The current target as one file-system path, an archive entry appended to its archive's
+		/// path (the form that ShellLinkEx splits again); the folder's path with no target.
+		/// </summary>
 		public string GetPathEx() {
-			string entryPath;
-			return GetPathForRestore(out entryPath);
+			Target t = RestoreTarget;
+			if (t == null) {
+				return targets.ShellItem != null ? targets.ShellItem.Path : "";
+			}
+			if (String.IsNullOrEmpty(t.EntryPath)) {
+				return t.PathForBrowse;
+			}
+			return PathUtil.Append(t.PathForBrowse, t.EntryPath.Replace('/', System.IO.Path.DirectorySeparatorChar));
 		}
 
 		#endregion
