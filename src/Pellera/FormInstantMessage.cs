@@ -55,7 +55,9 @@ namespace Pellera {
 		void RecalcLayout() {
 			Size oldSize = textBox.Size;
 			using (Graphics g = textBox.CreateGraphics()) {
-				Size newSize = DrawingUtil.Ceiling(g.MeasureString(textBox.Text, textBox.Font, 65535));
+				// Measured as the text box draws (GDI on Windows, its own layout on Mono), which is
+				// wider than GDI+'s MeasureString: with that, Mono wrapped the last word out of sight.
+				Size newSize = TextRenderer.MeasureText(g, textBox.Text, textBox.Font, new Size(65535, 0), TextFormatFlags.WordBreak);
 
 				int dw = newSize.Width - oldSize.Width;
 				if (Width + dw <= 600) {
@@ -66,7 +68,7 @@ namespace Pellera {
 
 				// The text is measured a second time, wrapped at the new text box width, so the
 				// height matches the wrapped lines.
-				Size newSize2 = DrawingUtil.Ceiling(g.MeasureString(textBox.Text, textBox.Font, textBox.Width));
+				Size newSize2 = TextRenderer.MeasureText(g, textBox.Text, textBox.Font, new Size(textBox.Width, 0), TextFormatFlags.WordBreak);
 				int dh = newSize2.Height - oldSize.Height;
 				if (Height + dh < 480) {
 					Height += dh;
