@@ -182,7 +182,9 @@ namespace Pellera {
 		void menuPanel_Navigate(object sender, EventArgs e) {
 			NaviHistory.Get.UpdateNow(true);
 			DocChangeEventArgs args = new DocChangeEventArgs(DocChangeType.Load);
-			args.Path = menuPanel.Address;
+			string path = menuPanel.Address;
+			if (UI.FolderLike(path)) PathUtil.AddLastSlash(ref path);
+			args.Path = path;
 			main.LoadFromPath(args);
 		}
 

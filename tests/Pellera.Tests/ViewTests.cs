@@ -17,6 +17,7 @@ namespace Pellera.Tests
     {
         readonly FormMain main;
         readonly ViewMain view;
+        readonly string dir;
 
         public ViewTests()
         {
@@ -27,7 +28,7 @@ namespace Pellera.Tests
             main.ClientSize = new Size(800, 600);
             view = main.MainView;
 
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             for (int i = 0; i < 10; i++)
                 File.WriteAllBytes(Path.Combine(dir, (i % 2 == 0 ? "a" : "b") + i + ".jpg"), new byte[0]);
@@ -118,6 +119,25 @@ namespace Pellera.Tests
                 SetShift(false);
             }
             Assert.Equal(new[] { "b3.jpg", "b5.jpg", "b7.jpg" }, view.Targets.Where(t => t.IsSelected).Select(t => t.Name));
+        }
+
+        [Fact]
+        public void AFolderTypedWithoutTheFinalSeparatorOpensThatFolder()
+        {
+            string sub = Path.Combine(dir, "sub");
+            Directory.CreateDirectory(sub);
+            File.WriteAllBytes(Path.Combine(sub, "c.jpg"), new byte[0]);
+            var menu = main.Controls.OfType<PanelMenu>().Single();
+            menu.Address = sub;
+            var enter = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);   // WM_KEYDOWN
+            menu.Controls.Find("comboBoxAddress", true)[0].PreProcessMessage(ref enter);
+            var watch = Stopwatch.StartNew();
+            while (DocMain.Get.FolderPath == null && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Assert.Equal(new[] { "c.jpg" }, view.Targets.Select(t => t.Name));
         }
 
         void Click(Frame frame)
