@@ -270,6 +270,7 @@ namespace Pellera
             // Controls are filled on Load, not in the constructor, because Settings is assigned
             // after construction.
             this.setters.UpdateCtrl();
+            this.setters.UpdateEnableCtrl();
         }
 
         private void buttonOk_Click(object sender, EventArgs e)

@@ -86,5 +86,26 @@ namespace Pellera.Tests
                 Settings.Get.ConfirmDrop = confirm;
             }
         }
+
+        [Fact]
+        public void SettingsOpenWithTheGatedControlsDisabledOnceTheTrialIsOver()
+        {
+            PeriodManager period = PeriodManager.singleton;
+            PeriodManager.singleton = new PeriodManager();
+            try
+            {
+                PeriodManager.Get.Init(new Settings { M0 = "tampered" });   // a stamp that fails its check
+                using (var f = new FormSettings(DocMain.Get) { Settings = Settings.Get,
+                    FnameFilterSetting = FnameFilterSetting.Get, FolderFnameFilterSetting = FolderFnameFilterSetting.Get })
+                {
+                    f.Show();
+                    Assert.False(f.Controls.Find("comboBoxViewFontSize", true)[0].Enabled);
+                }
+            }
+            finally
+            {
+                PeriodManager.singleton = period;
+            }
+        }
     }
 }
