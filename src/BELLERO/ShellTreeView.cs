@@ -250,7 +250,7 @@ namespace BELLERO {
 						ShellTreeNode current = (ShellTreeNode)nodes[i];
 						int cmp = current.IsDummy ? -1 : folder.CompareIDs(ItemIDList.FindLastID(current.IDList.Ptr), child.Ptr);
 						if (cmp < 0) {
-							nodes.RemoveAt(i);
+							RemoveChild(node, nodes, i);
 							continue;
 						}
 						found = (cmp == 0);
@@ -266,9 +266,20 @@ namespace BELLERO {
 					i++;
 				}
 				while (i < nodes.Count) {
-					nodes.RemoveAt(i);
+					RemoveChild(node, nodes, i);
 				}
 			}
+		}
+
+		/// <summary>
+		/// A gone node that holds the selection hands it to its parent first, so the view shows the
+		/// parent: Mono's TreeView would select the next node instead.
+		/// </summary>
+		protected void RemoveChild(ShellTreeNode node, TreeNodeCollection nodes, int i) {
+			if (!node.IsHiddenRoot && SelectedNode != null && TreeViewUtil.IsOrChild(nodes[i], SelectedNode)) {
+				SelectedNode = node;
+			}
+			nodes.RemoveAt(i);
 		}
 
 		/// <summary>
