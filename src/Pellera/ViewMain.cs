@@ -409,6 +409,9 @@ namespace Pellera {
 
 		void settings_ShowInfoChanged(object sender, EventArgs e) {
 			layoutRenderer.RenderInfo = Settings.Get.ShowInfo;
+			if (layoutRenderer.InfoRenderer != null) {
+				layoutRenderer.InfoRenderer.ShowInfo = Settings.Get.ShowInfo;
+			}
 			Invalidate();
 		}
 
