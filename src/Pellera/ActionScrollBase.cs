@@ -73,6 +73,11 @@ namespace Pellera {
 			nextMotion = CreateLayoutMotion(pageEffect);
 			nextMotion.Speed = (float)CalcSpeed();
 			nextLayout = nextMotion.CalcMotion(layout, param, index, up, targets);
+			// Up stops at the first target: a page that would begin before it begins with it, but
+			// an open-book spread may begin with its empty page.
+			if (up && nextLayout.FirstTargetIndex < 0 && !param.IsOpenNow()) {
+				nextLayout = nextMotion.CalcMotion(layout, param, 0, false, targets);
+			}
 
 			this.delta -= 120;
 			return true;

@@ -60,10 +60,10 @@ namespace Pellera.Tests
             Assert.Equal(new[] { 16, 17, 18, 19 }, page2.Frames.Select(f => targets.IndexOf(f.Target)));
             Assert.False(ActionPage.Create(false, -120, page2).Can(page2, targets));
 
-            // Paging up from 2 lays the page out backwards: targets 0 and 1 end up in the last cells.
+            // Paging up from 2 stops at the first target: it lays the page out from target 0.
             var up = Run(ActionPage.Create(false, 120, At(grid.Param, targets, 2)), At(grid.Param, targets, 2), targets);
-            Assert.Equal(-6, up.FirstTargetIndex);
-            Assert.Equal(new Point(400, 200), up.Frames[0].Rect.Location);
+            Assert.Equal(0, up.FirstTargetIndex);
+            Assert.Equal(Point.Empty, up.Frames[0].Rect.Location);
             Assert.Same(targets[1], up.FrameFromTargetIndex(1).Target);
             Assert.False(ActionPage.Create(false, 120, up).Can(up, targets));
 
