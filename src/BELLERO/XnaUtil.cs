@@ -101,11 +101,13 @@ namespace BELLERO
 				return null;
 			int rowBytes = rect.Width * 4;
 			byte[] pixels = new byte[rowBytes * rect.Height];
-			BitmapData bd = bitmap.LockBits( rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb );
+			// The whole bitmap is locked and the part read from it: libgdiplus writes a locked part
+			// back over the bitmap's top-left when unlocking it, even a read-only one.
+			BitmapData bd = bitmap.LockBits( new Rectangle( Point.Empty, bitmap.Size ), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb );
 			try
 			{
 				for ( int y = 0; y < rect.Height; y++ )
-					Marshal.Copy( bd.Scan0 + y * bd.Stride, pixels, y * rowBytes, rowBytes );
+					Marshal.Copy( bd.Scan0 + ( rect.Y + y ) * bd.Stride + rect.X * 4, pixels, y * rowBytes, rowBytes );
 			}
 			finally
 			{

@@ -70,14 +70,19 @@ namespace Microsoft.Xna.Framework.Graphics {
 			PointF[] points = {
 				corner(x0, y0), corner(x0 + dst.Width, y0), corner(x0, y0 + dst.Height)
 			};
+			using (GraphicsPath area = new GraphicsPath())
 			using (ImageAttributes attributes = new ImageAttributes()) {
 				// Edge pixels repeat outward, so scaled sprites don't fade into transparency at their borders.
 				attributes.SetWrapMode(WrapMode.TileFlipXY);
 				attributes.SetColorMatrix(new ColorMatrix {
 					Matrix00 = color.R / 255f, Matrix11 = color.G / 255f, Matrix22 = color.B / 255f, Matrix33 = color.A / 255f
 				});
+				// libgdiplus tiles a source sub-rectangle past the destination, so the drawing is cut to it.
+				area.AddPolygon(new[] { points[0], points[1], corner(x0 + dst.Width, y0 + dst.Height), points[2] });
+				Canvas().SetClip(area);
 				Canvas().DrawImage(texture.Bitmap, points, new System.Drawing.Rectangle(s.X, s.Y, s.Width, s.Height),
 					GraphicsUnit.Pixel, attributes);
+				Canvas().ResetClip();
 			}
 		}
 
