@@ -62,6 +62,10 @@ namespace Microsoft.Xna.Framework.Graphics {
 
 		void Draw(Texture2D texture, RectangleF dst, Rectangle? sourceRectangle, Color color, float rotation, Vector2 origin) {
 			Rectangle s = sourceRectangle ?? new Rectangle(0, 0, texture.Width, texture.Height);
+			// As XNA, an empty source or destination draws nothing.
+			if (s.Width == 0 || s.Height == 0 || dst.Width == 0 || dst.Height == 0) {
+				return;
+			}
 			float x0 = -origin.X * dst.Width / s.Width;
 			float y0 = -origin.Y * dst.Height / s.Height;
 			float cos = (float)Math.Cos(rotation);
