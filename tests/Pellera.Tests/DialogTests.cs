@@ -128,5 +128,26 @@ namespace Pellera.Tests
             Assert.Equal(new[] { BELLERO.Properties.Resources.StringErrWrongProductKey, BELLERO.Properties.Resources.StringErrWrongProductKey }, messages);
             Assert.False(RegistManager.Get.Registered);
         }
+
+        [Fact]
+        public void SettingsOpenWithTheGatedControlsDisabledOnceTheTrialIsOver()
+        {
+            PeriodManager period = PeriodManager.singleton;
+            PeriodManager.singleton = new PeriodManager();
+            try
+            {
+                PeriodManager.Get.Init(new Settings { M0 = "tampered" });   // a stamp that fails its check
+                using (var f = new FormSettings(DocMain.Get) { Settings = Settings.Get,
+                    FnameFilterSetting = FnameFilterSetting.Get, FolderFnameFilterSetting = FolderFnameFilterSetting.Get })
+                {
+                    f.Show();
+                    Assert.False(f.Controls.Find("comboBoxViewFontSize", true)[0].Enabled);
+                }
+            }
+            finally
+            {
+                PeriodManager.singleton = period;
+            }
+        }
     }
 }
