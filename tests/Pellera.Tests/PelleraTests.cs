@@ -17,6 +17,8 @@ namespace Pellera.Tests
             int days = AppInfo.TestDays;
             try
             {
+                // A new trial: the test run has its own temp and config folders (the test project's).
+                PeriodManager.Get.Init(Settings.Get);
                 AppInfo.TestDays = 30;
                 Assert.True(pm.CanDesign());
 
