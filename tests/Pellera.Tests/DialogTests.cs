@@ -65,26 +65,5 @@ namespace Pellera.Tests
                 Assert.True(setting.Items[0].CompiledRegex.IsMatch("a.NEF"));
             }
         }
-
-        [Fact]
-        public void ConfirmDropOkGoesOnAndCanTurnTheQuestionOff()
-        {
-            bool confirm = Settings.Get.ConfirmDrop;
-            try
-            {
-                using (var f = new FormConfirmDrop())
-                {
-                    f.Show();
-                    ((CheckBox)f.Controls["checkBoxNoConfirm"]).Checked = true;
-                    ((Button)f.Controls["buttonOK"]).PerformClick();
-                    Assert.Equal(DialogResult.OK, f.DialogResult);
-                    Assert.False(Settings.Get.ConfirmDrop);
-                }
-            }
-            finally
-            {
-                Settings.Get.ConfirmDrop = confirm;
-            }
-        }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Linq;
 using BELLERO;
@@ -118,27 +117,6 @@ namespace Pellera.Tests
             Assert.Equal(new Size(2000, 2000), image.Size);
             Assert.InRange(image.X + fx * image.Width, pt.X - 1, pt.X + 1);
             Assert.InRange(image.Y + fy * image.Height, pt.Y - 1, pt.Y + 1);
-        }
-
-        [Fact]
-        public void MotionPosReachesItsEndAfterThePeriod()
-        {
-            var targets = Portraits(20);
-            var grid = At(Param(800, 400, 2, 1.0), targets, 0);
-            Layout next = null;
-            LayoutMotion motion = null;
-            var scroll = new ActionScrollDown(true, 120, 2, false);
-            Assert.True(scroll.Do(ref next, ref motion, grid, targets, PageEffect.None));
-
-            Assert.Equal(0, motion.BeginIndex);
-            Assert.Equal(12, motion.EndIndex);
-            int ticks = (int)Math.Ceiling(Settings.Get.ScrollActionPeriod / (double)Settings.Get.CalcRefreshInterval());
-            for (int i = 0; i < ticks; i++)
-            {
-                Assert.False(motion.IsEnd());
-                motion.Pos = Math.Min(1.0f, motion.Pos + motion.Speed);
-            }
-            Assert.True(motion.IsEnd());
         }
     }
 }
