@@ -48,14 +48,13 @@ namespace Pellera.Tests
         }
 
         [Fact]
-        public void AFailedDecodeEndsInInfoErrNotAnException()
+        public void AFolderWithNoImageEndsInInfoErrNotAnException()
         {
-            string path = TempFile(".jpg");
-            File.WriteAllBytes(path, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
+            string path = TempFile("");
+            Directory.CreateDirectory(path);
             var loader = Run(new ImageLoader { Path = path, ResizeWidth = 100, ResizeHeight = 100 });
-            Assert.NotNull(loader.Info.Err);
+            Assert.Equal(Pellera.Properties.Resources.StringErrNoImageFolder, loader.Info.Err.Message);
             Assert.Equal(0, loader.Count);
-            Assert.True(loader.IsMemory);
         }
 
         [Fact]
