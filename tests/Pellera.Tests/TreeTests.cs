@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BELLERO;
 using Xunit;
 
@@ -85,6 +87,37 @@ namespace Pellera.Tests
                 view.AllowEdit = false;
                 Assert.False(view.CanRename());
                 Assert.False(view.CanDelete());
+            }
+        }
+
+        [Fact]
+        public void CreateFolderMakesTheNameTypedAndRenameRenamesTheNodesFolder()
+        {
+            string root = Tree();
+            using (var view = View(root, false))
+            using (var answer = new Timer { Interval = 50 })
+            {
+                // The name is typed into the dialog and OK pressed.
+                answer.Tick += (s, e) => {
+                    var f = Application.OpenForms.OfType<FormCreateFolder>().FirstOrDefault();
+                    if (f == null) return;
+                    f.Controls["textBox"].Text = "new";
+                    ((Button)f.Controls["buttonOK"]).PerformClick();
+                };
+                answer.Start();
+                UI.CreateFolder(view, view.HiddenRoot, root);
+                Assert.True(Directory.Exists(Path.Combine(root, "new")));
+
+                view.SelectNode(ItemIDList.FromPath(Path.Combine(root, "b")), false);
+                var node = view.SelectedNode;
+                view.Rename();
+                // The new name is typed into the tree's edit box (Mono's edit_text_box) and the edit ended.
+                const BindingFlags inner = BindingFlags.Instance | BindingFlags.NonPublic;
+                ((Control)typeof(TreeView).GetField("edit_text_box", inner).GetValue(view)).Text = "b2";
+                node.EndEdit(false);
+                Assert.True(Directory.Exists(Path.Combine(root, "b2")));
+                Assert.False(Directory.Exists(Path.Combine(root, "b")));
+                Assert.Equal(Path.Combine(root, "b2"), ((ShellTreeNode)node).GetPath());
             }
         }
     }
