@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -78,6 +79,13 @@ namespace Pellera.Tests
             Loaded();
         }
 
+        // A key pressed in the view, as when it has the focus (in a form never shown the side
+        // panel holds it, and the Edit menu's commands would act on the side tree).
+        void Key(Keys keys)
+        {
+            Assert.True((bool)typeof(ViewMain).GetMethod("ProcessCmdKey", Inner).Invoke(main.MainView, new object[] { new Message(), keys }));
+        }
+
         string[] Names()
         {
             return main.MainView.Targets.Select(t => t.Name).ToArray();
@@ -135,6 +143,33 @@ namespace Pellera.Tests
             Wait(() => Names().SequenceEqual(new[] { "1.jpg", "2.jpg" }));
             File.Delete(Path.Combine(dir, "1.jpg"));
             Wait(() => Names().SequenceEqual(new[] { "2.jpg" }));
+        }
+
+        [Fact]
+        public void DeleteMovesTheSelectedFileToTheTrash()
+        {
+            string dir = Folder("d", "1.jpg", "2.jpg");
+            Open(dir);
+            var view = main.MainView;
+            view.SelectManager.Select(new List<Target> { view.Targets[1] });
+            Key(Keys.Delete);
+            Assert.True(File.Exists(Path.Combine(dir, "1.jpg")));
+            Assert.False(File.Exists(Path.Combine(dir, "2.jpg")));
+            // The test run's own trash (XDG_DATA_HOME, set by the test project).
+            string trash = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "Trash");
+            Assert.True(File.Exists(Path.Combine(trash, "files", "2.jpg")));
+        }
+
+        [Fact]
+        public void PasteCopiesTheFilesOfTheClipboardIntoTheFolderShown()
+        {
+            string from = Folder("p", "1.jpg", "2.jpg"), to = Folder("q");
+            Open(to);
+            // A file list as another program puts it on the clipboard.
+            Clipboard.SetFileDropList(new StringCollection { Path.Combine(from, "1.jpg"), Path.Combine(from, "2.jpg") });
+            Key(Keys.Control | Keys.V);
+            Assert.Equal(new[] { "1.jpg", "2.jpg" }, Directory.GetFiles(to).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.True(File.Exists(Path.Combine(from, "1.jpg")));
         }
 
         [Fact]
