@@ -84,6 +84,7 @@ namespace Pellera.Tests
         void Key(Keys keys)
         {
             Assert.True((bool)typeof(ViewMain).GetMethod("ProcessCmdKey", Inner).Invoke(main.MainView, new object[] { new Message(), keys }));
+            Assert.Empty(errors);
         }
 
         string[] Names()
