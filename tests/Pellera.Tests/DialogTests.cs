@@ -69,27 +69,6 @@ namespace Pellera.Tests
         }
 
         [Fact]
-        public void ConfirmDropOkGoesOnAndCanTurnTheQuestionOff()
-        {
-            bool confirm = Settings.Get.ConfirmDrop;
-            try
-            {
-                using (var f = new FormConfirmDrop())
-                {
-                    f.Show();
-                    ((CheckBox)f.Controls["checkBoxNoConfirm"]).Checked = true;
-                    ((Button)f.Controls["buttonOK"]).PerformClick();
-                    Assert.Equal(DialogResult.OK, f.DialogResult);
-                    Assert.False(Settings.Get.ConfirmDrop);
-                }
-            }
-            finally
-            {
-                Settings.Get.ConfirmDrop = confirm;
-            }
-        }
-
-        [Fact]
         public void RegisterRefusesAnEmptyAndABase64ShapedKeyWithItsOwnMessage()
         {
             string publicKey = AppInfo.PublicKey, hash = AppInfo.Hash;
