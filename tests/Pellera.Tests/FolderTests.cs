@@ -174,6 +174,32 @@ namespace Pellera.Tests
         }
 
         [Fact]
+        public void AddBookmarkMakesOneThatTheBookmarksMenuListsAndOpens()
+        {
+            string a = Folder("a", "1.jpg", "2.jpg"), b = Folder("b");
+            Open(a);
+            var menu = (ToolStripMenuItem)typeof(PanelMenu).GetField("BookmarkToolStripMenuItem", Inner)
+                .GetValue(main.Controls.OfType<PanelMenu>().Single());
+            Func<ToolStripItem[]> items = () => {
+                typeof(ToolStripDropDown).GetMethod("OnOpening", Inner).Invoke(menu.DropDown, new object[] { new System.ComponentModel.CancelEventArgs() });
+                return menu.DropDown.Items.Cast<ToolStripItem>().Where(i => i.Tag is TreeNode<ShellItem>).ToArray();
+            };
+            // The bookmark dialog is answered with OK, as a user would, once it is open.
+            closer.Tick += (s, e) => {
+                foreach (var f in Application.OpenForms.OfType<FormBookmark>().ToArray())
+                    ((Button)f.Controls.Find("buttonOk", true)[0]).PerformClick();
+            };
+            items().Last(i => ((TreeNode<ShellItem>)i.Tag).Value == null).PerformClick();   // Add bookmark...
+            Assert.Empty(errors);
+            var bookmark = items().Single(i => ((TreeNode<ShellItem>)i.Tag).Value != null);
+            Open(b);
+            bookmark.PerformClick();
+            Loaded();
+            Assert.Equal(a, DocMain.Get.FolderPath);
+            Assert.Equal(Path.Combine(a, "1.jpg"), main.MainView.GetPathEx());
+        }
+
+        [Fact]
         public void ADropOpensTheFirstPathAFolderOrTheFolderOfAFile()
         {
             string a = Folder("a", "1.jpg", "2.jpg"), b = Folder("b");
