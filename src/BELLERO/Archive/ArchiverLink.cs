@@ -112,7 +112,8 @@ namespace BELLERO.Archive {
 
 			using (Archiver archiver = ArchiverManager.Get.CreateArchiver(target)) {
 				if (archiver == null) throw new ArchiverNotFoundException(Properties.Resources.StringArchiverNotFound);
-				// The archiver is never opened before FindEntry is called, unlike in ListFiles.
+				// The archiver is opened on the target before FindEntry is called, as in ListFiles.
+				archiver.Open(target);
 				return archiver.FindEntry(entryPath);
 			}
 		}
