@@ -46,10 +46,12 @@ namespace BELLERO
                 case WM.PAINT: {
                         Rectangle bounds;
                         WinApi.GetClientRect(this.Handle, out bounds);
-                        // The Graphics built from the shared device context is not disposed here.
-                        PaintEventArgs e = new PaintEventArgs(Graphics.FromHdc(hdc), bounds);
-                        if (PostPaint != null)
-                            PostPaint(this, e);
+                        // The Graphics built from the shared device context is disposed after each paint.
+                        using (Graphics g = Graphics.FromHdc(hdc)) {
+                            PaintEventArgs e = new PaintEventArgs(g, bounds);
+                            if (PostPaint != null)
+                                PostPaint(this, e);
+                        }
                     } break;
                 case WM.DESTROY: {
                         // Releases the device context and the handle while the window is being
