@@ -70,7 +70,7 @@ namespace BELLERO {
 				}
 				// A running native timer keeps its old delay, so it is restarted to apply the new
 				// interval.
-				if (Enabled) {
+				if (Enabled && !DesignMode) {
 					Stop();
 					interval = value;
 					Start();
@@ -90,7 +90,7 @@ namespace BELLERO {
 				if (autoReset != value) {
 					// The event type is fixed when the timer is created, so a running timer is
 					// restarted to switch between periodic and one-shot.
-					if (Enabled) {
+					if (Enabled && !DesignMode) {
 						Stop();
 						autoReset = value;
 						Start();
