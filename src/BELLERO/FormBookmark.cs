@@ -386,22 +386,26 @@ namespace BELLERO
 				strBuilder.Append(tag);
 			}
 			savePath = strBuilder.ToString();
-			// 成功したら Replace アイテムは削除しなければならない
-			if(this.ReplaceNode!=null){
-				File.Delete(this.ReplaceNode.Value.Path);
-			}
+			bool samePath = this.ReplaceNode!=null && string.Equals(this.ReplaceNode.Value.Path, savePath, StringComparison.OrdinalIgnoreCase);
 			if(OnlyDelete){
+				if(this.ReplaceNode!=null){
+					File.Delete(this.ReplaceNode.Value.Path);
+				}
 				return;
 			}
 			// 保存先を確認
 			Directory.CreateDirectory(saveFolder);
-			if(File.Exists(savePath)){
+			if(!samePath && File.Exists(savePath)){
 				var r = FormQuery.QueryYesNoS(this, Properties.Resources.StringQueryYesNoOverwrite);
 				if(r!=DialogResult.Yes){
 					return;
 				}
 			}
 			ShortcutUtil.CreateShortcutFileEx(savePath, this.Path, this.SpecialFnameFirst);
+			// 成功したら Replace アイテムは削除しなければならない
+			if(this.ReplaceNode!=null && !samePath){
+				File.Delete(this.ReplaceNode.Value.Path);
+			}
 		}
 
 		private void FormBookmark_Load(object sender, EventArgs e) {
