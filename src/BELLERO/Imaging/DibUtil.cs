@@ -32,10 +32,10 @@ namespace BELLERO.Imaging {
 			case 16:
 				if (info.biCompression == 0)
 					return PixelFormats.Bgr555;
-				// Compression 3 is BI_BITFIELDS; the three masks come straight after the header,
-				// at ptrInfo plus biSize.
+				// Compression 3 is BI_BITFIELDS; the three masks come straight after the
+				// BITMAPINFOHEADER fields, which is inside the header for larger versions.
 				if (info.biCompression == 3) {
-					BITMAPINFOMASKS masks = (BITMAPINFOMASKS)Marshal.PtrToStructure(PtrUtil.Add(ptrInfo, (int)info.biSize), typeof(BITMAPINFOMASKS));
+					BITMAPINFOMASKS masks = (BITMAPINFOMASKS)Marshal.PtrToStructure(PtrUtil.Add(ptrInfo, Marshal.SizeOf(typeof(BITMAPINFOHEADER))), typeof(BITMAPINFOMASKS));
 					// 5-5-5 masks, red 0x7c00, green 0x3e0, blue 0x1f.
 					if (masks.red == 0x7c00 && masks.green == 0x3e0 && masks.blue == 0x1f)
 						return PixelFormats.Bgr555;
@@ -54,7 +54,7 @@ namespace BELLERO.Imaging {
 				if (info.biCompression == 0)
 					return PixelFormats.Bgr32;
 				if (info.biCompression == 3) {
-					BITMAPINFOMASKS masks = (BITMAPINFOMASKS)Marshal.PtrToStructure(PtrUtil.Add(ptrInfo, (int)info.biSize), typeof(BITMAPINFOMASKS));
+					BITMAPINFOMASKS masks = (BITMAPINFOMASKS)Marshal.PtrToStructure(PtrUtil.Add(ptrInfo, Marshal.SizeOf(typeof(BITMAPINFOHEADER))), typeof(BITMAPINFOMASKS));
 					// Only the standard 8-8-8 masks are accepted for 32 bits; the top byte is
 					// treated as unused, not as alpha.
 					if (masks.red == 0xff0000 && masks.green == 0xff00 && masks.blue == 0xff)
@@ -75,13 +75,15 @@ namespace BELLERO.Imaging {
 
 			int size = 0;
 			switch (info.biBitCount) {
-			// The palette size is always the full 2 to the power of bpp; biClrUsed is never read,
-			// so a smaller color table gives the wrong colors.
+			// The palette size is 2 to the power of bpp, or biClrUsed when that is set and
+			// smaller.
 			case 1: size = 2; break;
 			case 4: size = 16; break;
 			case 8: size = 256; break;
 			default: size = 0; break;
 			}
+			if (info.biClrUsed != 0 && info.biClrUsed < size)
+				size = (int)info.biClrUsed;
 			if (size == 0)
 				return null;
 
@@ -123,7 +125,8 @@ namespace BELLERO.Imaging {
 			// readable bytes.
 			BitmapSource normalSource = BitmapSource.Create(
 				info.biWidth, height,
-				info.biXPelsPerMeter, info.biYPelsPerMeter,
+				info.biXPelsPerMeter > 0 ? info.biXPelsPerMeter * 0.0254 : 96,
+				info.biYPelsPerMeter > 0 ? info.biYPelsPerMeter * 0.0254 : 96,
 				pf, palette,
 				ptrBits, rawWidth * height, rawWidth);
 
