@@ -74,9 +74,9 @@ namespace BELLERO.Imaging
 
                     Color col = Color.FromArgb(
                         255,
-                        (int)buf[2],
+                        (int)buf[0],
                         (int)buf[1],
-                        (int)buf[0]);
+                        (int)buf[2]);
 
                     info.BackColor = col;
 #if DEBUG
