@@ -95,6 +95,7 @@ public class WicUtil {
 		return bitmap;
 	}
 	public static Bitmap BitmapFromSource(BitmapSource source) {
+		if(source.Format != PixelFormats.Bgra32) source = new FormatConvertedBitmap(source, PixelFormats.Bgra32, null, 0);
 		var bitmap = new Bitmap(source.PixelWidth, source.PixelHeight, PixelFormat.Format32bppArgb);
 		BitmapData data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 		try {
