@@ -62,9 +62,9 @@ namespace BELLERO
         /// </summary>
         public static int RoundD(double value, int nDecimalPlace)
         {
-            // Adds 0.5 and then truncates toward zero. 2.346 with 2 places gives 234.6 + 0.5,
-            // which becomes 235. -1.006 gives -100.6 + 0.5, which becomes -100.
-            return (int)(value * Math.Pow(10, nDecimalPlace) + 0.5);
+            // Adds 0.5 and then rounds down. 2.346 with 2 places gives 234.6 + 0.5,
+            // which becomes 235. -1.006 gives -100.6 + 0.5, which becomes -101.
+            return (int)Math.Floor(value * Math.Pow(10, nDecimalPlace) + 0.5);
         }
 
         #endregion
