@@ -20,11 +20,6 @@ public class SHFileOperationException : Exception
         this.ErrPathes = ErrPathes;
     }
 
-    public SHFileOperationException(string Title, int ReturnValue)
-        : this(Title, ReturnValue, null)
-    {
-    }
-
     /// <summary>
     /// Builds the Title, then a blank line, then up to ten paths one per line, with "..." if more
     /// remain. Example: 12 paths gives 10 lines plus "...". A null list gives the Title alone.

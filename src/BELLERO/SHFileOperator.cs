@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -177,7 +178,7 @@ namespace BELLERO
                     // An exception is thrown only when NOERRORUI is set. Otherwise the shell has
                     // already shown its own error, and a non-zero result returns silently.
                     if( (Flags & FOF.NOERRORUI) != 0 )
-                        throw new SHFileOperationException( ErrTitle, res );
+                        throw new SHFileOperationException( ErrTitle, res, new List<string>( from ) );
                 }
             }
             finally
