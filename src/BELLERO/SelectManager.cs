@@ -42,10 +42,11 @@ namespace BELLERO
 			shiftIndex -= shift;
 			Util.BoundIndex(ref shiftIndex, newTargets.Count);
 			// selection
+			int selectionCount = selection.Count;
 			RemoveInvalids(selection, newTargets);
-			// Only the shift is recorded here; TargetChanged raises the event later, after the new
-			// targets are in place.
-			changedInTargetsChanging = (shift > 0);
+			// Only the shift and any removal from the selection are recorded here; TargetChanged
+			// raises the event later, after the new targets are in place.
+			changedInTargetsChanging = (shift > 0) || (selection.Count != selectionCount);
  		}
 
 		public void TargetChanged() {
