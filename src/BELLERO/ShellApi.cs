@@ -20,9 +20,10 @@ namespace BELLERO {
     public const int S_OK = 0;
     public const int MAX_PATH = 260;
     /// <summary>
-    /// STRRET is a 4-byte type field followed by a union of at most MAX_PATH bytes: 260 + 4 = 264.
+    /// STRRET is a 4-byte type field followed by a pointer-aligned union of MAX_PATH bytes: on 64-bit the union
+    /// sits at offset 8 and is padded to 264, giving 272 (32-bit needs only 264).
     /// </summary>
-    public const int STRRET_SIZE = 264; // MAX_PATH + 4
+    public const int STRRET_SIZE = 272; // 8 + MAX_PATH rounded up to 8
 
     /// <summary>
     /// SHGetFolderLocation
@@ -263,7 +264,7 @@ namespace BELLERO {
     /// <param name="pidl"></param>
     /// <returns></returns>
     public static string StrRetToString(IntPtr pstr, IntPtr pidl) {
-      // Capacity 264 is passed as the character count, so the buffer holds at least MAX_PATH
+      // Capacity STRRET_SIZE is passed as the character count, so the buffer holds at least MAX_PATH
       // characters.
       StringBuilder sb = new StringBuilder(STRRET_SIZE);
 
