@@ -35,6 +35,7 @@ namespace BELLERO {
             this.CancelHereMenuItem});
             this.hereMenu.Name = "hereMenu";
             this.hereMenu.Size = new System.Drawing.Size(202, 120);
+            this.hereMenu.Closed += new ToolStripDropDownClosedEventHandler(this.HereMenu_Closed);
             // 
             // MoveHereMenuItem
             // 
@@ -128,7 +129,7 @@ namespace BELLERO {
                     return;
                 }
                 // This menu runs the operation later, from the item handlers; the fields set above
-                // must survive until ProcessDrop, which clears them.
+                // must survive until ProcessDrop, or the menu closing without a choice, clears them.
                 Point pt = new Point(e.X, e.Y);
                 Point pt2 = control.PointToClient(pt);
                 hereMenu.Show(control, pt2);
@@ -206,6 +207,11 @@ namespace BELLERO {
         }
         void CancelHere_Click(object sender, EventArgs e) {
             ProcessDrop(DragDropEffects.None);
+        }
+        void HereMenu_Closed(object sender, ToolStripDropDownClosedEventArgs e) {
+            if (e.CloseReason != ToolStripDropDownCloseReason.ItemClicked) {
+                Cleanup();
+            }
         }
     }
 }
