@@ -151,7 +151,7 @@ namespace BELLERO {
         foreach (T task in tasks) {
           Tasks.Enqueue(task);
         }
-        TotalCount = Tasks.Count;
+        TotalCount += tasks.Count;
       }
     }
 
@@ -165,7 +165,7 @@ namespace BELLERO {
     public void AddTask(T task) {
       lock (thisLock) {
         Tasks.Enqueue(task);
-        TotalCount = Tasks.Count;
+        TotalCount++;
       }
     }
 
