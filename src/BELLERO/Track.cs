@@ -191,9 +191,9 @@ namespace BELLERO
             valueFrom   = value;
             valueNew    = CalcValue( new Point( e.X, e.Y ) );
 
-            // No events are raised when the pointer stays over the same value, which keeps
+            // No move events are raised when the pointer stays over the same value, which keeps
             // ThumbTrack from repeating while the mouse moves inside one step.
-            if( valueFrom == valueNew )
+            if( valueFrom == valueNew && !end )
                 return;
 
             if( Scroll != null )
@@ -559,7 +559,7 @@ namespace BELLERO
                 double  d;
                 d = double.Parse( textBox.Text );
 
-                value = (int)(d * Math.Pow( 10.0, nDecimalPlace ));
+                value = (int)Math.Round( d * Math.Pow( 10.0, nDecimalPlace ) );
                 track.Value = CollUtil.NearestIndex( values, value );
 
                 return true;
