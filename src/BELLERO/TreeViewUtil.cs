@@ -169,7 +169,7 @@ namespace BELLERO
 			// it.
 			if (2 <= complexity)
 			{
-				g.Clip = Region.FromHrgn(hRegion);
+				using (Region clip = Region.FromHrgn(hRegion)) g.Clip = clip;
 			}
 
 			Rectangle rect = cutNode.Bounds;
@@ -178,6 +178,10 @@ namespace BELLERO
 			rect.Width = view.ClientRectangle.Width;
 			SolidBrush brush = new SolidBrush(Color.White);
 			g.FillRectangle(brush, rect);
+			brush.Dispose();
+			region.ReleaseHrgn(hRegion);
+			region.Dispose();
+			g.Dispose();
 		}
 	}
 }
