@@ -65,7 +65,7 @@ namespace BELLERO
                 return UriFromPathEx(path);
             }
 
-            Uri org = new Uri(path.Substring(0, index));
+            Uri org = UriFromPathEx(path.Substring(0, index));
             return new Uri(org.AbsoluteUri + path.Substring(index));
         }
 
