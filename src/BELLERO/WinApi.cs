@@ -111,7 +111,7 @@ public static extern  System.IntPtr GetClipboardOwner() ;
 
 /// Return Type: UINT->unsigned int
 ///lpszFormat: LPCWSTR->WCHAR*
-[System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="RegisterClipboardFormat", SetLastError=true)]
+[System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint="RegisterClipboardFormat", CharSet=System.Runtime.InteropServices.CharSet.Unicode, SetLastError=true)]
 public static extern  uint RegisterClipboardFormat([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string lpszFormat) ;
 
 /// Return Type: DWORD->unsigned int
