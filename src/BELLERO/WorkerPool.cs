@@ -256,7 +256,14 @@ namespace BELLERO
                     }
 
                     // Do
-                    task.Exec();
+                    try
+                    {
+                        task.Exec();
+                    }
+                    catch (Exception)
+                    {
+                        // A task that throws is treated by its IsCompleted state; the worker goes on with the queue.
+                    }
 
                     // Process result
                     lock (this.locker)
