@@ -86,9 +86,9 @@ public class BitmapFont : IDisposable {
         if (rect.Width < size.Width) { return; }
         if (rect.Height < size.Height) { return; }
         int x = SizeUtil.CalcPos(rect.X, rect.Width,
-            size.Width, valign);
+            size.Width, halign);
         int y = SizeUtil.CalcPos(rect.Y, rect.Height,
-            size.Height, halign);
+            size.Height, valign);
         DrawText(o, text, x, y, clr);
     }
 }
