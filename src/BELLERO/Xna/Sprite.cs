@@ -19,7 +19,12 @@ namespace BELLERO.Xna {
 		protected Color color = XnaUtil.Opaque;
 		
 		public virtual void Dispose() {
-			// Only empties the list and does not dispose the textures themselves.
+			// Disposes the textures and empties the list.
+			foreach(Texture2D tx in txs) {
+				if(tx != null) {
+					tx.Dispose();
+				}
+			}
 			txs.Clear();
 		}
 		
