@@ -131,7 +131,8 @@ namespace Pellera
 					{
 						using ( FileStream fs = File.OpenRead( path ) )
 						{
-							bk.Bitmap = ( Bitmap )Bitmap.FromStream( fs );
+							using ( Image img = Bitmap.FromStream( fs ) )
+								bk.Bitmap = new Bitmap( img );
 						}
 					}
 					catch
