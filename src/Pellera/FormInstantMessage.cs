@@ -31,6 +31,7 @@ namespace Pellera {
 
 		public void Show(string str, long span) {
 			this.span = span;
+			Opacity = 1.0;
 			textBox.Text = str;
 			this.RecalcLayout();
 			WinApi.ShowNA(this);
