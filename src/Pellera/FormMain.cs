@@ -348,13 +348,22 @@ namespace Pellera
         //
         protected override bool ProcessCmdKey( ref Message msg, Keys keyData )
         {
-            // Escape empties the system clipboard, which ends any pending cut or copy. The key is
-            // still passed on to the base handling.
-            if ( keyData == Keys.Escape ) {
+            // Escape empties the system clipboard when this application owns it, which ends its
+            // pending cut or copy. The key is still passed on to the base handling.
+            if ( keyData == Keys.Escape && IsClipboardOwnedByThisProcess() ) {
                 Clipboard.Clear();
             }
 
             return base.ProcessCmdKey( ref msg, keyData );
+        }
+
+        private static bool IsClipboardOwnedByThisProcess()
+        {
+            IntPtr owner = WinApi.GetClipboardOwner();
+            if ( owner == IntPtr.Zero ) { return false; }
+            uint pid;
+            WinApi.GetWindowThreadProcessId( owner, out pid );
+            return pid == WinApi.GetCurrentProcessId();
         }
 
         // bounds = executable bounds

@@ -1500,6 +1500,7 @@ NOTHING(void *, GetCapture, void)
 NOTHING(void *, GetParent, void *hwnd)
 NOTHING(BOOL, AddClipboardFormatListener, void *hwnd)
 NOTHING(BOOL, RemoveClipboardFormatListener, void *hwnd)
+NOTHING(void *, GetClipboardOwner, void)
 EXPORT DWORD GetWindowThreadProcessId(void *hwnd, DWORD *pid) { if (pid) *pid = 0; return 0; }
 NOTHING(intptr_t, SendMessage, void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
 NOTHING(BOOL, SetWindowText, void *hwnd, const WCHAR *text)
