@@ -79,7 +79,7 @@ using BELLERO;
         public void Show(Control control)
         {
             ModelessCounter.Get.Increment();
-            Rectangle rc = control.RectangleToScreen(control.Bounds);
+            Rectangle rc = control.RectangleToScreen(control.ClientRectangle);
             Location = SizeUtil.Centering(rc, Size);
             base.Show(control);
         }
