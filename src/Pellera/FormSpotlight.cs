@@ -72,7 +72,7 @@ namespace Pellera {
 			// Paired with the Decrement in OnClosed, so every shown dialog is counted exactly
 			// once.
 			ModelessCounter.Get.Increment();
-			Rectangle rc = control.RectangleToScreen(control.Bounds);
+			Rectangle rc = control.RectangleToScreen(control.ClientRectangle);
 			Location = SizeUtil.Centering(rc, Size);
 			base.Show(control);
 		}
