@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Pellera {
@@ -64,7 +65,7 @@ namespace Pellera {
             v = UnsharpRadius;
             BELLERO.FormUtil.SetTrackbarValue(this.trackBarRadius, BELLERO.NoUtil.RoundD(v, 1));
             this.comboBoxRadius.Text = v.ToString();
-            BELLERO.FormUtil.AddValues<string>(this.comboBoxRadius, radiuss);
+            BELLERO.FormUtil.AddValues<string>(this.comboBoxRadius, Array.ConvertAll(radiuss, s => Double.Parse(s, CultureInfo.InvariantCulture).ToString("0.0")));
 
         }
 
