@@ -166,8 +166,8 @@ namespace Pellera
             SetInfo(info, true);
 
             int errLen = ErrImageLen;
-            // Reads the error from Info rather than from info, which matters when info is null.
-            SetBitmap(ref thumbnailBitmap, bitmap, Info.Err, errLen, font, name);
+            // Reads the error from Info, taking no error when Info is null.
+            SetBitmap(ref thumbnailBitmap, bitmap, Info != null ? Info.Err : null, errLen, font, name);
         }
 
         public Bitmap OriginalBitmap
