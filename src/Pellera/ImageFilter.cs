@@ -106,9 +106,10 @@ namespace Pellera {
 
             singleton = new ImageFilter(filter);
 
-            // Subscribing here means the static effect state stays at defaults until the first
-            // change event.
+            // The static effect state is computed once here and then updated on each change
+            // event.
             SettingsManager.Get.EffectChanged += EffectChanged;
+            EffectChanged(null, EventArgs.Empty);
         }
 
         public static bool IsOK() {
@@ -189,10 +190,10 @@ namespace Pellera {
             if ((type & EffectType.Level) != 0) {
                 int minValue = Settings.Get.LevelMin;
                 int maxValue = Settings.Get.LevelMax;
-                // E.g. min 16, max 235: p is 255/219, about 1.164, q is -16/255. Equal min and max
+                // E.g. min 16, max 235: p is 255/219, about 1.164, q is -p*16/255. Equal min and max
                 // give an infinite scale.
                 float p = 255.0f / (maxValue - minValue);
-                float q = -(float)minValue / 255.0f;
+                float q = -p * (float)minValue / 255.0f;
                 Matrix level = new Matrix(
                     p, 0, 0, q,
                     0, p, 0, q,
