@@ -46,8 +46,8 @@ namespace Pellera {
 		public override void Draw(SpriteBatch o, int active, LayoutRenderer renderer)
 		{
 			// Nothing is drawn until CalcMotion has run.
-			if (LayoutBegin != null) {
-				renderer.Draw(o, LayoutBegin, active, true);
+			if (LayoutEnd != null) {
+				renderer.Draw(o, LayoutEnd, active, true);
 			}
 		}
 
