@@ -10,6 +10,8 @@ namespace Pellera
 		
 		public override void DoImpl(bool exec)
 		{
+			if (!exec)
+				return;
 			// Records the current position first so returning to it is possible.
 			NaviHistory.Get.UpdateNow(true);
 			
