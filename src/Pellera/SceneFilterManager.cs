@@ -56,15 +56,15 @@ namespace Pellera
         void Begin(int stage, SpriteBatch o, Texture2D tx)
         {
             o.Begin(SpriteSortMode.Immediate, BlendState.Opaque);
-            // Begin and End index filters, not the _filters snapshot, so a change between stages
-            // can change which filter runs.
-            filters[stage].Begin(o, tx, size);
+            // Begin and End index the _filters snapshot, not filters, so a change between stages
+            // does not change which filter runs.
+            _filters[stage].Begin(o, tx, size);
         }
 
         public // As IAnimatedWidget
         void End(int stage, SpriteBatch o)
         {
-            filters[stage].End();
+            _filters[stage].End();
             o.End();
         }
 
