@@ -307,6 +307,8 @@ namespace Pellera
             FrameRatioType = x.FrameRatioType;
             FrameRatio = x.FrameRatio;
             CustomFrameRatio = x.CustomFrameRatio;
+            CustomFrameRatioWidth = x.CustomFrameRatioWidth;
+            CustomFrameRatioHeight = x.CustomFrameRatioHeight;
 
             SusiePathType = x.SusiePathType;
             SusiePath = x.SusiePath;
