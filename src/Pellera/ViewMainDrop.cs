@@ -31,6 +31,7 @@ namespace Pellera {
 
 		public void DragDrop(object sender, DragEventArgs e) {
 			DragDropImpl(sender, e, true);
+			this.dropTarget = null;
 
 			dropping = false;
 		}
