@@ -105,7 +105,7 @@ internal class FormCreateFolder : Form
     private int CalcX(Rectangle screen, Size size, TreeNode node)
     {
         TreeView tree = node.TreeView;
-        Rectangle r = tree.RectangleToScreen(tree.Bounds);
+        Rectangle r = tree.RectangleToScreen(tree.ClientRectangle);
         return SizeUtil.CenteringBounds(r, size, screen).X;
     }
         
@@ -153,7 +153,7 @@ internal class FormCreateFolder : Form
     private Point CalcLocation(Size size, Control control)
     {
         Screen s = Screen.FromControl(control);
-        Rectangle r = control.RectangleToScreen(control.Bounds);
+        Rectangle r = control.RectangleToScreen(control.ClientRectangle);
 
         return SizeUtil.CenteringBounds(r, size, s.Bounds);
     }

@@ -43,7 +43,7 @@ namespace Pellera
 		{
 			// Paired with the Decrement in OnClosed.
 			ModelessCounter.Get.Increment();
-			Rectangle rc = control.RectangleToScreen(control.Bounds);
+			Rectangle rc = control.RectangleToScreen(control.ClientRectangle);
 			Location = SizeUtil.Centering(rc, Size);
 			base.Show(control);
 		}

@@ -46,7 +46,7 @@ namespace Pellera {
 
         public void Show(Control control) {
             BELLERO.ModelessCounter.Get.Increment();
-            Rectangle cRect = control.RectangleToScreen(control.Bounds);
+            Rectangle cRect = control.RectangleToScreen(control.ClientRectangle);
             this.Location = BELLERO.SizeUtil.Centering(cRect, this.Size);
             base.Show(control);
         }

@@ -58,7 +58,7 @@ namespace Pellera
 		public void Show( Control control )
 		{
 			ModelessCounter.Get.Increment();
-			var bounds = control.RectangleToScreen( control.Bounds );
+			var bounds = control.RectangleToScreen( control.ClientRectangle );
 			Location = SizeUtil.Centering( bounds, this.Size );
 			base.Show( control );
 		}
