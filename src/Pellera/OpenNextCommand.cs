@@ -9,6 +9,8 @@ namespace Pellera
 		
 		public override void DoImpl(bool exec)
 		{
+			if (!exec)
+				return;
 			// History is updated before the load replaces the current document.
 			NaviHistory.Get.UpdateNow(true);
 
