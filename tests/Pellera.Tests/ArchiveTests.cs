@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using BELLERO;
 using BELLERO.Archive;
 using Xunit;
 
@@ -35,6 +36,16 @@ namespace Pellera.Tests
                 Assert.Equal(new[] { "a.jpg", "b.jpg", "sub/c.png" }, entries.Select(e => e.EntryPath));
                 Assert.Equal(new[] { 0, 1, 2 }, entries.Select(e => e.Index));
                 Assert.Equal(new byte[] { 1, 2, 3 }, ReadAll(zip.FindEntry("sub/c.png").Extract(null)));
+            }
+            // A shortcut to the zip finds the entry through the zip it points to, with the
+            // archivers that the program registers.
+            UI.ReloadSpi(null);
+            string link = Path.ChangeExtension(path, ".lnk");
+            ShortcutUtil.CreateShortcutFile(link, ItemIDList.FromPath(path).Path());
+            using (var archiver = ArchiverManager.Get.CreateArchiver(link))
+            {
+                archiver.Open(link);
+                Assert.Equal("sub/c.png", archiver.FindEntry("sub/c.png").EntryPath);
             }
         }
 

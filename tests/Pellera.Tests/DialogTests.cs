@@ -23,6 +23,9 @@ namespace Pellera.Tests
                 Assert.Equal(9, f.RatioHeight);
                 Assert.Equal(1, changed);
             }
+            // The ratio typed is kept by a copy of the settings, as the settings dialog makes.
+            var settings = new Settings { CustomFrameRatioWidth = 16, CustomFrameRatioHeight = 9 }.Clone();
+            Assert.Equal(new[] { 16.0, 9.0 }, new[] { settings.CustomFrameRatioWidth, settings.CustomFrameRatioHeight });
         }
 
         [Fact]
@@ -49,6 +52,9 @@ namespace Pellera.Tests
                 Assert.Equal(new[] { 1.0, 0.0, -0.5 }, new[] { f.ColorBalanceR, f.ColorBalanceG, f.ColorBalanceB });
                 f.SetBalance(0, 1);
                 Assert.Equal(2, changed);
+                // A negative value typed moves its track bar to the nearest tenth.
+                f.Controls.Find("comboBoxB", true)[0].Text = "-0.56";
+                Assert.Equal(-6, ((TrackBar)f.Controls.Find("trackBarB", true)[0]).Value);
             }
         }
 
