@@ -223,17 +223,17 @@ class FormLoadImages : Form
     /// </summary>
     private void FnameFromPath(out ItemIDList folderIdl)
     {
-        bool file;
+        bool lastSlash;
         ItemIDList idl;
 
         try
         {
-            idl = ILParser.FromString(EventArgs.Path, Handle, out file, out this.Err);
+            idl = ILParser.FromString(EventArgs.Path, Handle, out lastSlash, out this.Err);
             if (idl != null)
             {
-                // A file that parsed without error opens its folder and selects it; anything else
-                // is taken as the folder itself.
-                if (file == false && Err == null)
+                // A path without the final separator that parsed without error opens its folder
+                // and selects it; anything else is taken as the folder itself.
+                if (lastSlash == false && Err == null)
                 {
                     folderIdl = idl.Parent;
                     EventArgs.Fname = idl.GetParseName();

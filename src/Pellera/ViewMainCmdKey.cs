@@ -53,15 +53,15 @@ internal class ViewMainCmdKey {
 			{
 				// The scroll is skipped and the key left unhandled only when CheckWheelIdleIgnore
 				// is true and IsImmediateKeyDown is false.
-				bool repeated = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
-				if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(true)) && !repeated) return false;
+				bool immediate = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
+				if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(true)) && !immediate) return false;
 				view.ScrollDelta(BELLERO.WinUtil.WheelDelta(true));
 				return true;
 			}
 			case Keys.Down:
 			{
-				bool repeated = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
-				if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(false)) && !repeated) return false;
+				bool immediate = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
+				if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(false)) && !immediate) return false;
 				view.ScrollDelta(BELLERO.WinUtil.WheelDelta(false));
 				return true;
 			}
@@ -70,8 +70,8 @@ internal class ViewMainCmdKey {
 				// zoom, using the wheel direction opposite to their scroll direction.
 				if(view.LayoutNow.Param.Rate > 0)
 				{
-					bool repeated = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
-					if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(true)) && !repeated) return false;
+					bool immediate = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
+					if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(true)) && !immediate) return false;
 					view.ScrollDeltaH(BELLERO.WinUtil.WheelDelta(true));
 				}
 				else	view.ZoomInOutDelta(BELLERO.WinUtil.WheelDelta(false), null);
@@ -79,8 +79,8 @@ internal class ViewMainCmdKey {
 			case Keys.Right:
 				if(view.LayoutNow.Param.Rate > 0)
 				{
-					bool repeated = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
-					if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(false)) && !repeated) return false;
+					bool immediate = BELLERO.MessageUtil.IsImmediateKeyDown(ref msg);
+					if(view.CheckWheelIdleIgnore(BELLERO.WinUtil.WheelDelta(false)) && !immediate) return false;
 					view.ScrollDeltaH(BELLERO.WinUtil.WheelDelta(false));
 				}
 				else	view.ZoomInOutDelta(BELLERO.WinUtil.WheelDelta(true), null);
