@@ -62,7 +62,7 @@ namespace BELLERO {
         public virtual string TargetPath {
             get {
                 CheckDisposed();
-                StringBuilder sb = new StringBuilder(260);
+                StringBuilder sb = new StringBuilder(ShellApi.MAX_PATH);
                 p.GetPath(sb, sb.Capacity, IntPtr.Zero, 0);
                 return sb.ToString();
             }

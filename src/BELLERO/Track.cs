@@ -490,7 +490,7 @@ namespace BELLERO
             absDelta    = Math.Abs( delta );
 
             int     newValue;
-            newValue = value + MathUtil.Ceil( absDelta, 120 ) * sign;
+            newValue = value + MathUtil.Ceil( absDelta, WinUtil.WHEEL_DELTA ) * sign;
 
             // Clamped here because Value rejects out-of-range values instead of clamping them.
             Util.Bound( ref newValue, minimum, maximum );

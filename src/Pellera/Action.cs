@@ -46,7 +46,7 @@ namespace Pellera {
 			}
 			// Rows are clamped to 1..10, so 12 becomes 10. Asking for the current row count does
 			// nothing.
-			int rows2 = Util.Bound(rows, 1, 10);
+			int rows2 = Util.Bound(rows, 1, Default.MaxRows);
 
 			return rows2 != layout.Param.Rows;
 		}
@@ -61,7 +61,7 @@ namespace Pellera {
 			int index2 = this.index < 0 ? layout.FirstTargetIndex : this.index;
 			Util.BoundIndex(ref index2, targets.Count);
 
-			int rows2 = Util.Bound(rows, 1, 10);
+			int rows2 = Util.Bound(rows, 1, Default.MaxRows);
 
 			LayoutParam param = new LayoutParam();
 			param.CalcLayoutParams(layout.Param.Width, layout.Param.Height,
@@ -74,7 +74,7 @@ namespace Pellera {
 			nextLayout = nextMotion.CalcMotion(layout, param, index2, pt, targets);
 
 			// One wheel notch of 120 is used per step, so a delta of 360 allows three steps.
-			this.delta -= 120;
+			this.delta -= WinUtil.WHEEL_DELTA;
 			return true;
 		}
 	}

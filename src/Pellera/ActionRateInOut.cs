@@ -82,7 +82,7 @@ namespace Pellera
                 null, targets);
 
             // Can turns false once this reaches zero or below, which ends the repeated steps.
-            delta -= 120;
+            delta -= BELLERO.WinUtil.WHEEL_DELTA;
 
             return true;    // do
         }

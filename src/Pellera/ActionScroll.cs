@@ -80,7 +80,7 @@ namespace Pellera {
 			nextMotion.Speed = (float)CalcSpeed();
 			nextLayout = nextMotion.CalcMotion(layout, param, layout.FirstTargetIndex, false, targets);
 
-			this.delta -= 120;
+			this.delta -= BELLERO.WinUtil.WHEEL_DELTA;
 			return true;
 		}
 	}

@@ -79,7 +79,7 @@ namespace Pellera {
 				nextLayout = nextMotion.CalcMotion(layout, param, 0, false, targets);
 			}
 
-			this.delta -= 120;
+			this.delta -= BELLERO.WinUtil.WHEEL_DELTA;
 			return true;
 		}
 	}

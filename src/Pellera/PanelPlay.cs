@@ -606,7 +606,7 @@ namespace Pellera {
 		/// </summary>
 		private void comboBoxPeriod_SelectionChangeCommitted(object sender, EventArgs e) {
 			// 遅延させて値取得
-			WinApi.PostMessage(Handle, /*WM_APP*/0x8000, IntPtr.Zero, IntPtr.Zero);
+			WinApi.PostMessage(Handle, WinApi.WM_APP, IntPtr.Zero, IntPtr.Zero);
 		}
 
 		/// <summary>
@@ -614,7 +614,7 @@ namespace Pellera {
 		/// </summary>
 		private void comboBoxPeriod_DropDownClosed(object sender, EventArgs e) {
 			// 遅延させて値取得
-			WinApi.PostMessage(Handle, /*WM_APP*/0x8000, IntPtr.Zero, IntPtr.Zero);
+			WinApi.PostMessage(Handle, WinApi.WM_APP, IntPtr.Zero, IntPtr.Zero);
 		}
 
 		private void buttonCustom_Click(object sender, EventArgs e) {

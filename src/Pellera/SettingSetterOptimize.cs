@@ -61,9 +61,9 @@ namespace Pellera
 
             // Out-of-range input raises ControlException naming the combo, so the caller can point
             // at that field; nothing is stored yet.
-            if (!Util.InRange(threadCount, 1, 10))
+            if (!Util.InRange(threadCount, Default.MinThreadCount, Default.MaxThreadCount))
             {
-                string message = string.Format(Properties.Resources.StringErrorThreadCountOutOfRange, 1, 10);
+                string message = string.Format(Properties.Resources.StringErrorThreadCountOutOfRange, Default.MinThreadCount, Default.MaxThreadCount);
                 throw new ControlException(comboBoxThreadCount, message);
             }
 

@@ -618,9 +618,9 @@ namespace Pellera
                 Util.Bound( ref SpotlightMin, 0, 255 );
                 Util.BoundLower( ref SpotlightPower, 0 );
 
-                Util.Bound( ref ZoomingRows, 2, 10 );
+                Util.Bound( ref ZoomingRows, 2, Default.MaxRows );
                 Util.BoundLower( ref Rate, 0.0 );
-                Util.Bound( ref RateRows, 1, 10 );
+                Util.Bound( ref RateRows, 1, Default.MaxRows );
 
                 Default.BoundThreadCount( ref ThreadCount );
 

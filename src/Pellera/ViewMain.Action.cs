@@ -172,7 +172,7 @@ namespace Pellera {
 		}
 
 		public void SetRows(int rows, int index, Point? pt) {
-			Queue(new ActionRowsInOut(true, 120, rows, index, pt));
+			Queue(new ActionRowsInOut(true, WinUtil.WHEEL_DELTA, rows, index, pt));
 		}
 
 		public void SetRate(RateType type, double rate, int index, Point? pt) {

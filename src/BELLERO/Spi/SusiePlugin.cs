@@ -184,7 +184,7 @@ namespace BELLERO.Spi
 		{
 			infos = null;
 			// The buffer is sized at 260 characters, matching MAX_PATH.
-			lptstr cpath = new lptstr(260);
+			lptstr cpath = new lptstr(ShellApi.MAX_PATH);
 			cpath.Append(path);
 			IntPtr hInfo;
 			int ret = getArchiveInfo(cpath, 0, 0, out hInfo);
@@ -250,7 +250,7 @@ namespace BELLERO.Spi
 		public int GetFile(string path, uint position, out IntPtr hMem, ProgressCallback callback, int param)
 		{
 			hMem = IntPtr.Zero;
-			lptstr cpath = new lptstr(260);
+			lptstr cpath = new lptstr(ShellApi.MAX_PATH);
 			cpath.Append(path);
 			int ret = getFile(cpath, (int)position, out hMem, InputFlag.MemoryDst, callback, param);
 			return ret;
