@@ -562,13 +562,13 @@ namespace BELLERO {
 	public class ControlLayout {
 		protected System.Collections.Generic.List<Rectangle> bounds;
 		protected System.Collections.Generic.List<Font> fonts;
-		protected System.Collections.Generic.List<int> param1;
+		protected System.Collections.Generic.List<int> splitterDistances;
 		protected bool storeChildFont;
 
 		public void Store(Control root, bool storeChildFont) {
 			bounds = new System.Collections.Generic.List<Rectangle>();
 			fonts = new System.Collections.Generic.List<Font>();
-			param1 = new System.Collections.Generic.List<int>();
+			splitterDistances = new System.Collections.Generic.List<int>();
 			this.storeChildFont = storeChildFont;
 			StoreImpl(root);
 		}
@@ -580,9 +580,9 @@ namespace BELLERO {
 			if (storeChildFont || fonts.Count == 0) fonts.Add(root.Font);
 			SplitContainer se = root as SplitContainer;
 			if (se != null) {
-				param1.Add(se.SplitterDistance);
+				splitterDistances.Add(se.SplitterDistance);
 			} else {
-				param1.Add(0);
+				splitterDistances.Add(0);
 			}
 			if (root.HasChildren) {
 				foreach (Control subroot in root.Controls) {
@@ -604,7 +604,7 @@ namespace BELLERO {
 			if (pos < fonts.Count) root.Font = fonts[pos];
 			root.Bounds = bounds[pos];
 			SplitContainer se = root as SplitContainer;
-			if (se != null) se.SplitterDistance = param1[pos];
+			if (se != null) se.SplitterDistance = splitterDistances[pos];
 			++pos;
 			if (root.HasChildren) {
 				foreach (Control subroot in root.Controls) {

@@ -704,9 +704,9 @@ namespace BELLERO
 			if( string.IsNullOrEmpty( path ) ) return path;
 			if( string.IsNullOrEmpty( root ) ) return path;
 			// A separator is added to root so "c:\ab" is not taken as a child of "c:\a".
-			string sed = AddLastSlash(root);
-			if( path.Length<sed.Length ) return path;
-			return StartsWith( path, sed ) ? path.Substring(sed.Length) : path;
+			string rootWithSlash = AddLastSlash(root);
+			if( path.Length<rootWithSlash.Length ) return path;
+			return StartsWith( path, rootWithSlash ) ? path.Substring(rootWithSlash.Length) : path;
 		}
 
 		/// <summary>

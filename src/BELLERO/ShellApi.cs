@@ -328,8 +328,8 @@ namespace BELLERO {
       try {
         // smallIconのIconをCloneして、WinApi.DestroyIcon(smallIcon)しないと
         // アイコンの情報が壊れて表示がバグる
-        Icon togo = Icon.FromHandle(smallIcon);
-        Icon result = (togo.Clone() as Icon);
+        Icon icon = Icon.FromHandle(smallIcon);
+        Icon result = (icon.Clone() as Icon);
         WinApi.DestroyIcon(smallIcon);
         // Zeroed after being destroyed so finally does not destroy it a second time.
         smallIcon = IntPtr.Zero;

@@ -78,7 +78,7 @@ namespace BELLERO {
         public static Point Sub(Point x, Point y) {
             return new Point(x.X - y.X, x.Y - y.Y);
         }
-        public static Point Nagate(Point pos) {
+        public static Point Negate(Point pos) {
             return new Point(-pos.X, -pos.Y);
         }
         public static Size Mul(Size size, float rate) {

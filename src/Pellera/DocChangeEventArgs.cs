@@ -111,8 +111,8 @@ namespace Pellera
             if (targets == null)
                 return -1;
 
-            bool experimental = targets.Archiver != null;
-            if (experimental && !String.IsNullOrEmpty(entryPath))
+            bool inArchive = targets.Archiver != null;
+            if (inArchive && !String.IsNullOrEmpty(entryPath))
             {
                 for (int i = 0; i < targets.Count; i++)
                 {
@@ -120,7 +120,7 @@ namespace Pellera
                         return i;
                 }
             }
-            if (!experimental && !String.IsNullOrEmpty(fname))
+            if (!inArchive && !String.IsNullOrEmpty(fname))
             {
                 for (int i = 0; i < targets.Count; i++)
                 {
@@ -142,8 +142,8 @@ namespace Pellera
             if (targets == null)
                 return -1;
 
-            bool experimental = targets.Archiver != null;
-            if (!experimental && !String.IsNullOrEmpty(path))
+            bool inArchive = targets.Archiver != null;
+            if (!inArchive && !String.IsNullOrEmpty(path))
             {
                 string folderPath = BELLERO.UriUtil.FolderPath(path);
                 BELLERO.UriUtil.AddLastSlash(ref folderPath);

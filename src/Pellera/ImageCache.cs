@@ -231,7 +231,7 @@ namespace Pellera
                 return null;
 
             // 画像全体に対するClipで画像の座標系にずらして
-            rectClip.Offset(SizeUtil.Nagate(rectImage.Location));
+            rectClip.Offset(SizeUtil.Negate(rectImage.Location));
 
             // resizedBitmapの座標系に拡大
             Rectangle rectBitmap = SizeUtil.MulDiv(rectClip, resizedBitmap.Size, rectImage.Size);

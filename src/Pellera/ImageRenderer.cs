@@ -24,7 +24,7 @@ namespace Pellera
 		protected void DrawTexture( SpriteBatch o, Texture2D tx, Rectangle rectImage, Rectangle rectClip, Color clr )
 		{
 			var cm = rectClip;
-			cm.Offset( BELLERO.SizeUtil.Nagate( rectImage.Location ) );
+			cm.Offset( BELLERO.SizeUtil.Negate( rectImage.Location ) );
 			cm = BELLERO.SizeUtil.MulDiv( cm, BELLERO.XnaUtil.Size( tx ), rectImage.Size );
 			var src = BELLERO.XnaUtil.To( cm );
 			var dst = BELLERO.XnaUtil.To( rectClip );

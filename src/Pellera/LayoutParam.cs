@@ -226,18 +226,18 @@ namespace Pellera
 			if (Rows == 0)
 				return -1;
 
-			int x = Margin.Top + PadY + FrameY;
+			int y = Margin.Top + PadY + FrameY;
 			int r = 0;
 			for (; r < Rows - 1; r++)
 			{
-				int left = x + CellMargin.Bottom;
-				int right = x + Margin.Y - CellMargin.Top;
+				int top = y + CellMargin.Bottom;
+				int bottom = y + Margin.Y - CellMargin.Top;
 				// The split point is the middle of the gap less the cell margins, so a point in a
 				// gap goes to the nearer row.
-				if (pos < (left + right) / 2)
+				if (pos < (top + bottom) / 2)
 					return r;
 
-				x += FrameY + Margin.Y;
+				y += FrameY + Margin.Y;
 			}
 
 			// Anything past the last split, even below the grid, maps to the last row; call

@@ -618,8 +618,8 @@ namespace Pellera {
 		}
 
 		private void buttonCustom_Click(object sender, EventArgs e) {
-			CustomButtonType super = Settings.Get.CustomButtonType;
-			switch (super) {
+			CustomButtonType buttonType = Settings.Get.CustomButtonType;
+			switch (buttonType) {
 			case CustomButtonType.None:
 				break;
 			case CustomButtonType.DeleteFolder:
