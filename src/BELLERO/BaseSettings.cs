@@ -61,7 +61,7 @@ namespace BELLERO
 					T x = (T)xs.Deserialize(fs);
 					// Values are copied into the existing instance so references held elsewhere,
 					// such as the singleton, stay valid.
-					setting.SetValues((BaseSettings)x);
+					setting.SetValues(x);
                     f = true;
                 }
             }

@@ -451,7 +451,7 @@ namespace BELLERO {
 			rgba[0] = (byte)(color.B * color.A / 255);
 			rgba[1] = (byte)(color.G * color.A / 255);
 			rgba[2] = (byte)(color.R * color.A / 255);
-			rgba[3] = (byte)color.A;
+			rgba[3] = color.A;
 			return rgba;
 		}
 

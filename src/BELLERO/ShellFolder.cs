@@ -73,7 +73,7 @@ namespace BELLERO
 			if (code < 0) {
 				return -1;
 			}
-			return (int)code;
+			return code;
 		}
 
 		public ItemIDList ParseDisplayName(

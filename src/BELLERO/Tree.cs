@@ -45,7 +45,7 @@ namespace BELLERO {
             }
             // A false result keeps the items already in the menu, so subclasses return false when
             // the children are current.
-            if (!PrepareChildren((TreeNode<T>)parent)) {
+            if (!PrepareChildren(parent)) {
                 return;
             }
 

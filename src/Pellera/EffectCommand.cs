@@ -23,7 +23,7 @@ namespace Pellera {
 				return;
 			}
 
-			EffectType sourceType = (EffectType)Settings.Get.EffectType;
+			EffectType sourceType = Settings.Get.EffectType;
 			EffectType destType;
 
 			switch (Type) {

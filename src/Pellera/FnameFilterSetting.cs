@@ -248,7 +248,7 @@ public class FolderFnameFilterSetting : FnameFilterSetting
     {
         FolderFnameFilterSetting o
                     = new FolderFnameFilterSetting();
-        o.SetValues((FnameFilterSetting)this);
+        o.SetValues(this);
         return o;
     }
     

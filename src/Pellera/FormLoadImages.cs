@@ -445,7 +445,7 @@ class FormLoadImages : Form
             listThread.Join();
             listThread = null;
 
-            TargetListTask listTask = (TargetListTask)listNextTask.ListTask;
+            TargetListTask listTask = listNextTask.ListTask;
 
             Targets = listTask.List;
             if (Err == null)

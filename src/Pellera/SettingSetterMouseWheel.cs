@@ -56,7 +56,7 @@ internal class SettingSetterMouseWheel : BELLERO.SettingSetter {
 	public override void UpdateCtrl(){
 		// SetSettings must have been given a Settings instance first; anything else leaves
 		// settings null and this throws.
-		int val = (int)settings.WheelSense;
+		int val = settings.WheelSense;
 		textBoxWheelSense.Text = BELLERO.NoUtil.FormatNo(val, 3, false);
 	}
 	public override void UpdateData(){
