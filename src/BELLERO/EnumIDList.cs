@@ -51,8 +51,7 @@ namespace BELLERO {
 					return null;
 				IntPtr pidl = Marshal.ReadIntPtr(pidlIn);
 
-				ItemIDList item = ItemIDList.FromPtr(pidl);
-				return item;
+				return ItemIDList.FromPtr(pidl);
 			}
 			finally {
 				Marshal.FreeCoTaskMem(pidlIn);

@@ -97,8 +97,7 @@ namespace BELLERO
         {
             if (compiled != null) return;
 
-            var rxo = RegexOptions.IgnoreCase | RegexOptions.Compiled;
-            compiled = new Regex(regex, rxo);
+            compiled = new Regex(regex, RegexOptions.IgnoreCase | RegexOptions.Compiled);
         }
     }
 }

@@ -21,8 +21,7 @@ namespace BELLERO {
     }
     [Conditional("MEASURE_PROCESS")]
     void LogTickEnd(string str) {
-      long tack = watch.ElapsedMilliseconds - tick;
-      Log.Puts(str + "\t" + tack);
+      Log.Puts(str + "\t" + (watch.ElapsedMilliseconds - tick));
     }
 
     //　処理速度測定用2

@@ -268,16 +268,14 @@ namespace Pellera {
 		/// </summary>
 		public static string FixedInitialPath {
 			get {
-				Environment.SpecialFolder dir = Environment.SpecialFolder.MyPictures;
-				string path = Environment.GetFolderPath(dir);
+				string path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
 				return PathUtil.AddLastSlash(path);
 			}
 		}
 
 		public static string InitialPath {
 			get {
-				Environment.SpecialFolder dir = Environment.SpecialFolder.MyPictures;
-				string path = Environment.GetFolderPath(dir);
+				string path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
 				return PathUtil.AddLastSlash(path);
 			}
 		}

@@ -128,8 +128,7 @@ namespace Pellera
 
 			// The merge expects both lists sorted by file name. Example: working a,c,d and sources
 			// a,b,d remove c and insert b, giving a,b,d.
-			SortType sortType = SortType.Fname;
-			using (TargetComparer comparer = new TargetComparer(sources, sortType))
+			using (TargetComparer comparer = new TargetComparer(sources, SortType.Fname))
 			{
 				TargetList remove = new TargetList();
 				TargetList working = targets;

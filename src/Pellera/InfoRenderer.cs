@@ -261,9 +261,7 @@ namespace Pellera
             // Scales the background to line height while keeping its aspect ratio; e.g. a 200x20
             // image with lineHL 28 becomes 280x28.
             Size bkSize = new Size(this.lineHL * bitmap.Width / bitmap.Height, this.lineHL);
-            InterpolationMode ipm = InterpolationMode.NearestNeighbor;
-
-            using (Bitmap bitmap1 = BitmapComposer.Resize(bitmap, bkSize, ipm))
+            using (Bitmap bitmap1 = BitmapComposer.Resize(bitmap, bkSize, InterpolationMode.NearestNeighbor))
             {
                 ColorMatrix cm = new ColorMatrix();
                 cm.Matrix00 = 1.0f;

@@ -105,8 +105,7 @@ namespace Pellera
 			// The angle is normalized in degrees and then converted to radians. WipePower 3 gives
 			// a power of 8.
 			BELLERO.AngleUtil.Normalize(ref angle);
-			var wipe = new LayoutMotionWipe(Math.Pow(2, Settings.Get.WipePower), Math.PI * angle / 180.0);
-			return wipe;
+			return new LayoutMotionWipe(Math.Pow(2, Settings.Get.WipePower), Math.PI * angle / 180.0);
 		}
 	}
 }

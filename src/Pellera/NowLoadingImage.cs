@@ -91,8 +91,7 @@ namespace Pellera
                 : imageSize;
             var imageRectangle = rect.CenteringRect(imageSizeExtended);
             // An alpha of 127 draws the frame at about half opacity.
-            var tempColor = XnaUtil.AlphaColor(127);
-            o.Draw(image, imageRectangle.To(), tempColor);
+            o.Draw(image, imageRectangle.To(), XnaUtil.AlphaColor(127));
         }
     }
 }

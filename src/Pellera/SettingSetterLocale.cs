@@ -19,8 +19,7 @@ namespace Pellera {
             this.form = form;
             this.comboBoxLanguage = comboBoxLanguage;
 
-            CultureTypes ct = CultureTypes.SpecificCultures;
-            cultures = CultureInfo.GetCultures(ct);
+            cultures = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
             IComparer<CultureInfo> comparer =
                 new StringPropertyComparer<CultureInfo>("NativeName");
             // Sorting by native name fixes the order of cultures, which is also the index mapping

@@ -447,8 +447,7 @@ namespace Pellera
                 // None is treated the same as MyPictures.
                 case InitialPathType.None:
                 case InitialPathType.MyPictures:
-                    Environment.SpecialFolder mp = Environment.SpecialFolder.MyPictures;
-                    return PathUtil.AddLastSlash( Environment.GetFolderPath( mp ) );
+                    return PathUtil.AddLastSlash( Environment.GetFolderPath( Environment.SpecialFolder.MyPictures ) );
                 case InitialPathType.Restore:
                     restore = true;
                     return CalcRestoreInitialPath( out entryPath );

@@ -252,8 +252,7 @@ namespace BELLERO.Spi
 			hMem = IntPtr.Zero;
 			lptstr cpath = new lptstr(ShellApi.MAX_PATH);
 			cpath.Append(path);
-			int ret = getFile(cpath, (int)position, out hMem, InputFlag.MemoryDst, callback, param);
-			return ret;
+			return getFile(cpath, (int)position, out hMem, InputFlag.MemoryDst, callback, param);
 		}
 
 		//---------------------------
