@@ -202,16 +202,15 @@ namespace Pellera
 
 			// Searches the live layout or the cache first, whichever lies toward the point, so the
 			// early stop cuts the second search short.
-			bool l1_c2 = (lower == up);
-			bool l2_c1 = !lower;
-			bool reverseL = l2_c1;
-			bool reverseC = !l1_c2;
+			bool layoutFirst = (lower == up);
+			bool reverseL = !lower;
+			bool reverseC = !layoutFirst;
 			double dMin = double.MaxValue;
 			Target tMin = null;
 
 			bool flag;
 
-			if(l1_c2)
+			if(layoutFirst)
 			{
 				flag = this.NearestTargetL(ref tMin, ref dMin, reverseL, layout, bounds, pt);
 
@@ -297,11 +296,11 @@ namespace Pellera
 			TargetList targets = new TargetList();
 			// Output order follows scroll direction: the layout before the cache when up, the
 			// cache first otherwise.
-			bool l1_c2 = up;
+			bool layoutFirst = up;
 			bool reverseL = false;
-			bool reverseC = !l1_c2;
+			bool reverseC = !layoutFirst;
 
-			if(l1_c2)
+			if(layoutFirst)
 			{
 				this.PushTargetsL(targets, layout, bounds, reverseL);
 				this.PushTargetsC(targets, layout, bounds, reverseC);
