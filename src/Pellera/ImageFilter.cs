@@ -106,10 +106,9 @@ namespace Pellera {
 
             singleton = new ImageFilter(filter);
 
-            // The static effect state is computed once here and then updated on each change
-            // event.
+            // Subscribing here means the static effect state stays at defaults until the first
+            // change event, which the view fires as soon as its content is loaded.
             SettingsManager.Get.EffectChanged += EffectChanged;
-            EffectChanged(null, EventArgs.Empty);
         }
 
         public static bool IsOK() {
