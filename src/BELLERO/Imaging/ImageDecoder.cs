@@ -170,12 +170,12 @@ namespace BELLERO.Imaging {
 				bool vertSign = !ByteUtil.IsZero(vert, 0, 4);
 
 				if (horzSign == true && vertSign == false) {
-					ms.Position = 38;
-					ms.Write(vert, 0, 4);
+					ms.Position = 42;
+					ms.Write(horz, 0, 4);
 				} else if (horzSign == false) {
 					if (vertSign == true) {
-						ms.Position = 42;
-						ms.Write(horz, 0, 4);
+						ms.Position = 38;
+						ms.Write(vert, 0, 4);
 					}
 				}
 			} finally {
